@@ -1,0 +1,18 @@
+/*
+ * Lists specializations with an int code, a separate Serial string, names and an audit record.
+ */
+using SharedKernel.Global.Entities;
+
+namespace DAL.HR.Entities;
+
+public partial class Specialization : IAudit
+{
+    public int SpecializationCode { get; set; }
+
+    public string Serial { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+    public virtual CreateModify Audit { get; set; }
+}

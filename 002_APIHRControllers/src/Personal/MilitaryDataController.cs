@@ -1,0 +1,111 @@
+using BLL.HR._IAppServices.Personal;
+using DAL.HR;
+using Microsoft.AspNetCore.Mvc;
+using Models.HR.Personal;
+using SharedKernel.Global.Dto;
+using SharedKernel.Global.Exceptions;
+using SharedKernel.Global.Filters;
+using DALTATO.ApiCoreBase;
+using DALTATO.ExtensionMethods.Paging;
+using DALTATO.Integration;
+using System.Net;
+
+namespace API.HR.Controllers.Personal
+{
+    public class MilitaryDataController : DALTATOControllerBaseController
+    {
+        
+        private readonly IMilitaryDataAppService _appService;
+
+        public MilitaryDataController(
+            IMilitaryDataAppService appService,
+            Microsoft.Extensions.Configuration.IConfiguration configuration,
+            IIntegrationManagerForCore integrationManagerForCore) : base(configuration, integrationManagerForCore)
+        {
+            _appService = appService;
+        }
+
+        [HttpPost("GetAllSearch")]
+        [DALTATOPermissionAction(4396)]
+        public async Task<IActionResult> GetAll(MilitaryDataSearchDto search)
+        {
+            try
+            {
+                PagingResult<MilitaryDataGridDto> result = _appService.GetAll(search);
+                return GetOk(result);
+            }
+            catch (Exception ex)
+            {
+                return await DALTATOException.GetException(ex);
+            }
+        }
+
+        [HttpGet("{id}")]
+        [DALTATOPermissionAction(4396)]
+        public async Task<IActionResult> GetById(int id)
+        {
+            try
+            {
+                MilitaryDataDto result = _appService.GetById(id);
+                return GetOk(result);
+            }
+            catch (Exception ex)
+            {
+                return await DALTATOException.GetException(ex);
+            }
+        }
+
+        [HttpPost]
+        [DALTATOPermissionAction(4397, 4400)]
+        public async Task<IActionResult> Post(MilitaryDataSaveDto dto)
+        {
+            dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate);
+
+            try
+            {
+                _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
+                var rs =  _appService.Save(dto);
+
+                return GetOk(HttpStatusCode.OK);
+            }
+            catch (Exception ex)
+            {
+                return await DALTATOException.GetException(ex);
+            }
+        }
+
+        [HttpPut]
+        [DALTATOPermissionAction(4398, 4400)]
+        public async Task<IActionResult> Put(MilitaryDataSaveDto dto)
+        {
+            dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.Modify);
+
+            try
+            {
+                _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
+                int idUpdate = _appService.Save(dto);
+                return GetOk(HttpStatusCode.OK);
+            }
+            catch (Exception ex)
+            {
+                return await DALTATOException.GetException(ex);
+            }
+        }
+
+        [HttpDelete("{id}")]
+        [DALTATOPermissionAction(4399)]
+        public async Task<IActionResult> Delete(int id)
+        {
+            try
+            {
+                _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
+                int idUpdate = _appService.Delete(id);
+                return GetOk(HttpStatusCode.OK);
+            }
+            catch (Exception ex)
+            {
+                return await DALTATOException.GetException(ex);
+            }
+        }
+    }
+}

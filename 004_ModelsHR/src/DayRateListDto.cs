@@ -1,0 +1,15 @@
+/*
+ * Minimal pick-list row for day rates: a required byte code and one display name.
+ */
+using ExtensionMethods;
+
+namespace Models.HR
+{
+   public class DayRateListDto
+    {
+
+        public byte DayRateCode { get; set; }
+        public string DayRateName { get; set; }
+
+    }
+}

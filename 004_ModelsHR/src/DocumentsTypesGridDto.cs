@@ -1,0 +1,20 @@
+/*
+ * Grid row for document types, matching the list shape: a required code plus names, central code,
+ * serial and MDT.
+ */
+using System;
+using ExtensionMethods;
+
+namespace Models.HR
+{
+    public class DocumentsTypesGridDto
+    {
+        public int DocumentTypeCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public int? CentralCode { get; set; }
+        public string Serial { get; set; }
+        public DateTime? MDT { get; set; }
+       
+    }
+}

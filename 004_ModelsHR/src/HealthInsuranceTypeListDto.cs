@@ -1,0 +1,16 @@
+/*
+ * Pick-list row for health insurance types: a required code and both names.
+ */
+using ExceptionHandle;
+using ExtensionMethods;
+
+
+namespace Models.HR
+{
+    public class HealthInsuranceTypeListDto
+    {
+        public int HealthInsuranceTypeCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+    }
+}
