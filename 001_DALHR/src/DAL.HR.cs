@@ -4,7 +4,6 @@ using DAL.HR.Entities.Personal;
 using DAL.HR.IRepositories;
 using DAL.HR.IRepositories.Chat;
 using DAL.HR.IRepositories.Personal;
-using Logging;
 using SharedKernel.Global;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@
  * IEmployeeAppService and wraps the service's result with GetOk from the base controller. Each
  * write first stamps the DTO with an audit record built from the base controller's ActionBy and
  * ActionDate. It then assigns the service's LogData and only then calls Save or Remove, so the
- * service has both before it changes anything. Any exception goes to SSTException.GetException,
+ * service has both before it changes anything. Any exception goes to DALTATOException.GetException,
  * and the awaited result of that call becomes the response.
  */
 using AutoMapper;
@@ -25,8 +25,8 @@ using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ApiCoreBase;
+using DALTATO.ExtensionMethods.Paging;
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -34,7 +34,7 @@ using System.Threading.Tasks;
 
 namespace API.HR.Controllers
 {
-    public class EmployeeController : SSTControllerBaseController
+    public class EmployeeController : DALTATOControllerBaseController
     {
         /// <summary>
         /// LogData is a settable property on this field rather than a call argument, so every write
@@ -43,18 +43,18 @@ namespace API.HR.Controllers
         private readonly IEmployeeAppService _appService;
         public EmployeeController(IEmployeeAppService appService,
              Microsoft.Extensions.Configuration.IConfiguration configuration,
-             SST.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+             DALTATO.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
             _appService = appService;
         }
 
         #region Employee
 
-        [SSTPermissionAction(4301)]
+        [DALTATOPermissionAction(4301)]
         [HttpGet]
         public async Task<IActionResult> GetEmployee()
         {
-            // The action is async only so that the catch can await SSTException.GetException; the
+            // The action is async only so that the catch can await DALTATOException.GetException; the
             // service calls themselves are not awaited.
             try
             {
@@ -63,7 +63,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -77,7 +77,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -92,11 +92,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4303, 4305)]
+        [DALTATOPermissionAction(4303, 4305)]
         [HttpPut("{id}")]
         public async Task<IActionResult> Put(int id, EmployeeSaveDto value)
         {
@@ -116,11 +116,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4302, 4305)]
+        [DALTATOPermissionAction(4302, 4305)]
         [HttpPost]
         public async Task<IActionResult> Post([FromBody] EmployeeSaveDto value)
         {
@@ -136,11 +136,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4304)]
+        [DALTATOPermissionAction(4304)]
         [HttpDelete("{id}")]
         public async Task<IActionResult> Delete(int id)
         {
@@ -153,11 +153,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4301)]
+        [DALTATOPermissionAction(4301)]
         [HttpPost]
         [Route("GetEmployeeSearch")]
         public async Task<IActionResult> GetEmployeeSearch(SearchEmployeeModel search)
@@ -171,11 +171,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4301)]
+        [DALTATOPermissionAction(4301)]
         [HttpGet]
         [Route("GetNextFileNumber")]
         public async Task<IActionResult> GetNextFileNumber()
@@ -189,7 +189,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -204,7 +204,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -219,7 +219,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -236,7 +236,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -253,7 +253,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -270,7 +270,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
         #endregion

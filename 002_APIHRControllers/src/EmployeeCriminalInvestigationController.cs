@@ -2,7 +2,7 @@
  * Serves criminal-record check entries for employees: list all, fetch by id, create, update,
  * delete, and search. Each action forwards its input to IEmployeeCriminalInvestigationAppService
  * and wraps the outcome with GetOk, while exceptions are turned into responses by
- * SSTException.GetException. Writes stamp an audit record on the DTO and set the service's LogData
+ * DALTATOException.GetException. Writes stamp an audit record on the DTO and set the service's LogData
  * before Save or Remove runs.
  */
 using BLL.HR._IAppServices;
@@ -10,14 +10,14 @@ using DAL.HR;
 using Microsoft.AspNetCore.Mvc;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
+using DALTATO.ApiCoreBase;
 using System;
 using System.Net;
 using System.Threading.Tasks;
 
 namespace API.HR.Controllers
 {
-    public class EmployeeCriminalInvestigationController : SSTControllerBaseController
+    public class EmployeeCriminalInvestigationController : DALTATOControllerBaseController
     {
         /// <summary>
         /// Holds the write context in its LogData property between the assignment and the Save or
@@ -26,7 +26,7 @@ namespace API.HR.Controllers
         private readonly IEmployeeCriminalInvestigationAppService _appService;
         public EmployeeCriminalInvestigationController(IEmployeeCriminalInvestigationAppService appService,
             Microsoft.Extensions.Configuration.IConfiguration configuration,
-            SST.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+            DALTATO.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
             _appService = appService;
         }
@@ -42,12 +42,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpGet("{id}")]
-        [SSTPermissionAction(4404)]
+        [DALTATOPermissionAction(4404)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -57,12 +57,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPut("{id}")]
-        [SSTPermissionAction(4404, 4406)]
+        [DALTATOPermissionAction(4404, 4406)]
         public async Task<IActionResult> Put(int id, Models.HR.EmployeeCriminalInvestigationSaveDto value)
         {
             // Replaces whatever Audit came in the body with a Modify stamp from ActionBy and
@@ -79,12 +79,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
-        [SSTPermissionAction(4403, 4406)]
+        [DALTATOPermissionAction(4403, 4406)]
         public async Task<IActionResult> Post([FromBody] Models.HR.EmployeeCriminalInvestigationSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -97,12 +97,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpDelete("{id}")]
-        [SSTPermissionAction(4404)]
+        [DALTATOPermissionAction(4404)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -115,13 +115,13 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
         [Route("GetEmployeeCriminalInvestigationSearch")]
-        [SSTPermissionAction(4402)]
+        [DALTATOPermissionAction(4402)]
         public async Task<IActionResult> GetEmployeeCriminalInvestigationSearch(Models.HR.EmployeeCriminalInvestigationSearchDto search)
         {
             try
@@ -133,7 +133,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
     }

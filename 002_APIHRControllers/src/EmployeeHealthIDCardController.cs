@@ -1,7 +1,7 @@
 /*
  * Handles health ID cards for employees: list all, fetch by id, create, update, delete, and
  * search. Each action calls IEmployeeHealthIDCardAppService and returns the result through GetOk,
- * and SSTException.GetException converts any failure into the response. Before Save or Remove, a
+ * and DALTATOException.GetException converts any failure into the response. Before Save or Remove, a
  * write puts an audit stamp on the DTO and gives the service the request's log data.
  */
 using BLL.HR._IAppServices;
@@ -9,14 +9,14 @@ using DAL.HR;
 using Microsoft.AspNetCore.Mvc;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
+using DALTATO.ApiCoreBase;
 using System;
 using System.Net;
 using System.Threading.Tasks;
 
 namespace API.HR.Controllers
 {
-    public class EmployeeHealthIDCardController : SSTControllerBaseController
+    public class EmployeeHealthIDCardController : DALTATOControllerBaseController
     {
         /// <summary>
         /// The service reads LogData from its own property, so each write sets it first and then
@@ -25,14 +25,14 @@ namespace API.HR.Controllers
         private readonly IEmployeeHealthIDCardAppService _appService;
         public EmployeeHealthIDCardController(IEmployeeHealthIDCardAppService appService,
             Microsoft.Extensions.Configuration.IConfiguration configuration,
-            SST.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+            DALTATO.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
             _appService = appService;
         }
         [HttpGet]
         public async Task<IActionResult> GetEmployeeHealthIDCard()
         {
-            // Any exception thrown by the service is caught here, and SSTException.GetException
+            // Any exception thrown by the service is caught here, and DALTATOException.GetException
             // produces the error response.
             try
             {
@@ -41,12 +41,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpGet("{id}")]
-        [SSTPermissionAction(4390)]
+        [DALTATOPermissionAction(4390)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -56,12 +56,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPut("{id}")]
-        [SSTPermissionAction(4390, 4392)]
+        [DALTATOPermissionAction(4390, 4392)]
         public async Task<IActionResult> Put(int id, Models.HR.EmployeeHealthIDCardSaveDto value)
         {
             // Any Audit value sent in the body is discarded; a Modify stamp is built from ActionBy
@@ -79,12 +79,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
-        [SSTPermissionAction(4389, 4392)]
+        [DALTATOPermissionAction(4389, 4392)]
         public async Task<IActionResult> Post([FromBody] Models.HR.EmployeeHealthIDCardSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -97,12 +97,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpDelete("{id}")]
-        [SSTPermissionAction(4390)]
+        [DALTATOPermissionAction(4390)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -114,13 +114,13 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
         [Route("GetEmployeeHealthIDCardSearch")]
-        [SSTPermissionAction(4388)]
+        [DALTATOPermissionAction(4388)]
         public async Task<IActionResult> GetEmployeeHealthIDCardSearch(Models.HR.EmployeeHealthIDCardSearchDto search)
         {
             try
@@ -132,7 +132,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
     }

@@ -1,7 +1,7 @@
 /*
  * Records employee resignations: fetch one by id, create, delete, and run a search scoped to the
  * caller. Each action calls IEmployeeResignationAppService, wraps the result with GetOk, and sends
- * exceptions to SSTException.GetException. Writes go through SetServiceLogData so that the service
+ * exceptions to DALTATOException.GetException. Writes go through SetServiceLogData so that the service
  * holds the request's log data before it saves or removes.
  */
 using BLL.HR._IAppServices;
@@ -10,19 +10,19 @@ using Microsoft.AspNetCore.Mvc;
 using Models.HR.Personal;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
+using DALTATO.ApiCoreBase;
 using System;
 using System.Net;
 using System.Threading.Tasks;
 
 namespace API.HR.Controllers
 {
-    public class EmployeeResignationController : SSTControllerBaseController
+    public class EmployeeResignationController : DALTATOControllerBaseController
     {
 		private readonly IEmployeeResignationAppService _appService;
         public EmployeeResignationController(IEmployeeResignationAppService appService,
 			Microsoft.Extensions.Configuration.IConfiguration configuration,
-            SST.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+            DALTATO.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
 			_appService = appService;
         }
@@ -37,7 +37,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
@@ -57,7 +57,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 		
@@ -74,11 +74,11 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
-        [SSTPermissionAction(4328)]
+        [DALTATOPermissionAction(4328)]
         [HttpPost("GetEmployeeResignationSearch")]
         public async Task<IActionResult> GetEmployeeResignationSearch(EmployeeResignationSearcDto search)
         {
@@ -92,7 +92,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }       
         /// <summary>

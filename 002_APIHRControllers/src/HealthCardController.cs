@@ -1,7 +1,7 @@
 /*
  * Manages health cards: list all, fetch by id, create, update, delete, and search. Actions forward
  * their input to IHealthCardAppService, wrap the result with GetOk, and let
- * SSTException.GetException shape any failure into the response. Writes stamp audit data on the
+ * DALTATOException.GetException shape any failure into the response. Writes stamp audit data on the
  * DTO and load the service's LogData first, and searches are tied to the calling user.
  */
 using BLL.HR._IAppServices;
@@ -9,14 +9,14 @@ using DAL.HR;
 using Microsoft.AspNetCore.Mvc;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;
-using SST.ApiCoreBase;
+using DALTATO.ApiCoreBase;
 using System;
 using System.Net;
 using System.Threading.Tasks;
 
 namespace API.HR.Controllers
 {
-    public class HealthCardController : SSTControllerBaseController
+    public class HealthCardController : DALTATOControllerBaseController
     {
         /// <summary>
         /// Each write assigns this service's LogData property and then calls it, so both steps
@@ -25,14 +25,14 @@ namespace API.HR.Controllers
         private readonly IHealthCardAppService _appService;
         public HealthCardController(IHealthCardAppService appService,
             Microsoft.Extensions.Configuration.IConfiguration configuration,
-            SST.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
+            DALTATO.Integration.IIntegrationManagerForCore integrationManager) : base(configuration, integrationManager)
         {
             _appService = appService;
         }
         [HttpGet]
         public async Task<IActionResult> GetHealthCard()
         {
-            // The try covers only the service call; SSTException.GetException turns any exception
+            // The try covers only the service call; DALTATOException.GetException turns any exception
             // into the returned result.
             try
             {
@@ -41,12 +41,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpGet("{id}")]
-        [SSTPermissionAction(4360)]
+        [DALTATOPermissionAction(4360)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -56,12 +56,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPut("{id}")]
-        [SSTPermissionAction(4360, 4362)]
+        [DALTATOPermissionAction(4360, 4362)]
         public async Task<IActionResult> Put(int id, Models.HR.HealthCardSaveDto value)
         {
             // Overwrites the body's Audit with a Modify stamp taken from ActionBy and ActionDate.
@@ -77,12 +77,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
-        [SSTPermissionAction(4359, 4362)]
+        [DALTATOPermissionAction(4359, 4362)]
         public async Task<IActionResult> Post([FromBody] Models.HR.HealthCardSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -95,12 +95,12 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpDelete("{id}")]
-        [SSTPermissionAction(4360)]
+        [DALTATOPermissionAction(4360)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -112,13 +112,13 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
 
         [HttpPost]
         [Route("GetHealthCardSearch")]
-        [SSTPermissionAction(4358)]
+        [DALTATOPermissionAction(4358)]
         public async Task<IActionResult> GetHealthCardSearch(Models.HR.HealthCardSearchDto search)
         {
             try
@@ -131,7 +131,7 @@ namespace API.HR.Controllers
             }
             catch (Exception ex)
             {
-                return await SSTException.GetException(ex);
+                return await DALTATOException.GetException(ex);
             }
         }
     }

@@ -3,7 +3,6 @@
  * non-nullable, so every row carries both. Probation is a double, while ProbationDurationByDays
  * counts whole days.
  */
-using ExtensionMethods;
 
 
 namespace Models.HR

@@ -2,7 +2,6 @@
  * Holds a contract row for list views: code, both names, the period, and period and probation
  * lengths in days, all nullable.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

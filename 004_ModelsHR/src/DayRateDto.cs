@@ -3,7 +3,6 @@
  * audit data, and the vacation types linked to it through VacationTypeNavigation.
  */
 using System.Collections.Generic;
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

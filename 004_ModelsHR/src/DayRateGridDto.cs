@@ -3,7 +3,6 @@
  * types, and its code is non-nullable.
  */
 using System;
-using ExtensionMethods;
 
 namespace Models.HR
 {

@@ -1,7 +1,6 @@
 /*
  * Minimal pick-list row for day rates: a required byte code and one display name.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

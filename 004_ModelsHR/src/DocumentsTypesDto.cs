@@ -3,7 +3,6 @@
  * serial, an optional MDT timestamp, and audit data.
  */
 using System;
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

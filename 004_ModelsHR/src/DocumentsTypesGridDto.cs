@@ -3,7 +3,6 @@
  * serial and MDT.
  */
 using System;
-using ExtensionMethods;
 
 namespace Models.HR
 {

@@ -3,7 +3,6 @@
  * code is required.
  */
 using System;
-using ExtensionMethods;
 
 namespace Models.HR
 {

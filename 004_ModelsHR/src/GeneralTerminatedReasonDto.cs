@@ -2,7 +2,6 @@
  * Edit shape for a general termination reason: a nullable code, both names, a string serial, an
  * optional closed flag, and audit data.
  */
-using ExtensionMethods;
 using FluentValidation;
 using SharedKernel.Global.Dto;
 using Models.HR.Resource;

@@ -3,9 +3,7 @@
  * Arabic_Name: an empty string passes, and length is not limited here.
  */
 using Microsoft.EntityFrameworkCore;
-using ExtensionMethods;
 using Models.HR.Resource;
-using ExceptionHandle;
 using FluentValidation;
 using SharedKernel.HR;
 using SharedKernel.Global;

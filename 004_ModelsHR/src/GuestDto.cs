@@ -1,7 +1,6 @@
 /*
  * Edit shape for a guest: a nullable byte code, both names, a category string, and audit data.
  */
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 namespace Models.HR

@@ -1,7 +1,6 @@
 /*
  * Grid row for guests, with the same fields as the list row.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

@@ -1,7 +1,6 @@
 /*
  * List row for guests: a required byte code, both names and the category.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

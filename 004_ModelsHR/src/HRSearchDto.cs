@@ -4,7 +4,6 @@
  */
 using SharedKernel.Global.Dto;
 using System;
-using ExtensionMethods;
 
 
 namespace Models.HR

@@ -2,7 +2,6 @@
  * Edit shape for a health ID type: a nullable code, both names, a non-nullable closed flag, and
  * audit data.
  */
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

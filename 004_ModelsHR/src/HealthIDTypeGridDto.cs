@@ -1,7 +1,6 @@
 /*
  * Grid row for health ID types: a nullable code, both names and a plain closed flag.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

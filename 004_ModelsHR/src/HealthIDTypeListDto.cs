@@ -1,7 +1,6 @@
 /*
  * List row for health ID types. Its code stays nullable even here.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

@@ -5,8 +5,6 @@
  */
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
-using ExceptionHandle;
-using ResourceCore;
 using FluentValidation;
 using SharedKernel.HR;
 using SharedKernel.Global;

@@ -2,7 +2,6 @@
  * One family-coverage row under a health insurance type: two optional relative amounts, a family
  * type, and the required owning HealthInsuranceTypeCode.
  */
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

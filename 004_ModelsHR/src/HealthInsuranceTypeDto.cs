@@ -4,8 +4,6 @@
  * HealthInsuranceTypeCode.
  */
 using System.Collections.Generic;
-using ExceptionHandle;
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

@@ -1,8 +1,6 @@
 /*
  * Grid row for health insurance types: a required code, both names and a non-nullable closed flag.
  */
-using ExceptionHandle;
-using ExtensionMethods;
 
 
 namespace Models.HR

@@ -1,8 +1,6 @@
 /*
  * Pick-list row for health insurance types: a required code and both names.
  */
-using ExceptionHandle;
-using ExtensionMethods;
 
 
 namespace Models.HR

@@ -9,8 +9,6 @@ using Models.HR.Resource;
 
 using SharedKernel.HR;
 using SharedKernel.Global;
-using ResourceCore;
-using ExceptionHandle;
 
 
 namespace Models.HR

@@ -3,7 +3,6 @@
  * held as a string, both names, a byte type, the year, an optional religion code, and audit data.
  */
 using System;
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

@@ -3,7 +3,6 @@
  * ReligionNavigation alongside the optional OnlyReligionCode.
  */
 using System;
-using ExtensionMethods;
 
 
 namespace Models.HR

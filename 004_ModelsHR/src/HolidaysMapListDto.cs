@@ -3,7 +3,6 @@
  * grid shapes allow a missing religion code.
  */
 using System;
-using ExtensionMethods;
 
 
 namespace Models.HR

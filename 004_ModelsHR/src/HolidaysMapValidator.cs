@@ -3,10 +3,8 @@
  * checked: both must be non-null and not blank, and must stay within their length limits. Dates,
  * Type, MyYear and the religion code are never checked.
  */
-using ExceptionHandle;
 using FluentValidation;
 using Models.HR.Resource;
-using ResourceCore;
 using SharedKernel.Global;
 using SharedKernel.HR;
 

@@ -2,7 +2,6 @@
  * Edit shape for an insurer: a nullable code, both names, an insurer number string, an optional
  * closed flag, a required central code, and audit data.
  */
-using ExtensionMethods;
 using SharedKernel.Global.Dto;
 
 

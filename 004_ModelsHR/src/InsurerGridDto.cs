@@ -2,7 +2,6 @@
  * Grid row for insurers: a required code and central code, both names, the insurer number and an
  * optional closed flag.
  */
-using ExtensionMethods;
 
 namespace Models.HR
 {

@@ -3,7 +3,6 @@
  * it.
  */
 using SharedKernel.Global.Dto;
-using ExtensionMethods;
 
 
 namespace Models.HR

@@ -16,7 +16,7 @@ using SharedKernel.HR;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static SST.ExtensionMethods.LinqExtensions;
+using static DALTATO.ExtensionMethods.LinqExtensions;
 
 namespace DAL.HR.Repositories
 {
@@ -209,7 +209,7 @@ namespace DAL.HR.Repositories
         {
             // A paged request is always sorted by PromotionDate, newest first.
             if (search.PagingRequest != null)
-                search.SetSortByCustomColumn("PromotionDate", SST.ExtensionMethods.Paging.SortDirection.Descending);
+                search.SetSortByCustomColumn("PromotionDate", DALTATO.ExtensionMethods.Paging.SortDirection.Descending);
 
             // Initial IQueryable
             IQueryable<Promotion> lstEntities = _context.Promotions.AsNoTracking().AsQueryable();

@@ -2,6 +2,7 @@ using BLL.HR._IAppServices.Personal;
 using DAL.HR;
 using Microsoft.AspNetCore.Mvc;
 using Models.HR.Personal;
+using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Exceptions;
 using SharedKernel.Global.Filters;

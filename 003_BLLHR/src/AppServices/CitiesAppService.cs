@@ -20,7 +20,6 @@ using DALTATO.Exceptions;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Linq;
-using SharedKernel.HR.Resource;
 using Microsoft.EntityFrameworkCore;
 
 namespace BLL.HR.AppServices

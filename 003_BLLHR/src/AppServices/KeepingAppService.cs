@@ -41,6 +41,37 @@ namespace BLL.HR.AppServices
             return _mapper.Map<List<KeepingGridDto>>(list);
         }
 
+        public PagingResult<KeepingGridDto> GetAllSearch(KeepingSearchDto search)
+        {
+            var data = _unitOfWork.KeepingRepository.GetAllQueryable();
+            // Quick search text matches either employee name or the serial; otherwise the employee
+            // filter applies when given.
+            if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
+            {
+                data = data.Where(p => p.EmployeeCodeNavigation.Arabic_Name.Contains(search.SrchQuickSearch) ||
+                    p.EmployeeCodeNavigation.Name.Contains(search.SrchQuickSearch) || p.Serial.ToString().Contains(search.SrchQuickSearch));
+            }
+            else
+            {
+                data = data.WhereIf(search.SrchEmployeeCode.HasValue, p => p.EmployeeCode == search.SrchEmployeeCode);
+            }
+
+            var isArabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic;
+            return data.Select(p => new KeepingGridDto
+            {
+                KeepingCode = p.KeepingCode,
+                Serial = p.Serial,
+                EmployeeName = p.EmployeeCodeNavigation == null ? string.Empty : string.Format("{0}-{1}", p.EmployeeCode, isArabic ? p.EmployeeCodeNavigation.Arabic_Name : p.EmployeeCodeNavigation.Name),
+                KeepingTypeName = p.KeepingTypeCodeNavigation == null ? string.Empty :
+                    string.Format("{0} - {1}", p.KeepingTypeCodeNavigation.Serial, isArabic ? p.KeepingTypeCodeNavigation.Arabic_Name : p.KeepingTypeCodeNavigation.Name),
+                FromDate = p.FromDate,
+                KeepingValue = p.KeepingValue.GetValueOrDefault(),
+                Retrieve = p.Retrieve.GetValueOrDefault(),
+                RetrieveDate = p.RetrieveDate,
+                KeepingDescriptionNumber = p.KeepingDescriptionNumber,
+            }).ToPagingResult(search.PagingRequest);
+        }
+
         public KeepingDto GetById(int id)
         {
             var entity = _unitOfWork.KeepingRepository.GetById(id);

@@ -1,7 +1,7 @@
 using Models.HR;
 using Models.HR.BasicData;
 using SharedKernel.Global.Dto;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace BLL.HR._IAppServices;
 

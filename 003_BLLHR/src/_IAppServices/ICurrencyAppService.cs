@@ -1,6 +1,6 @@
 using Models.HR;
 using SharedKernel.Global.Dto;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace BLL.HR._IAppServices;
 

@@ -1,4 +1,3 @@
-using DAL.HR.models;
 using DAL.HR.Model;
 using Models.HR;
 using DALTATO.ExtensionMethods.Paging;

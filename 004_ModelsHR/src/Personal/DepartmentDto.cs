@@ -1,6 +1,4 @@
-using Models.HR.BasicData.Sector;
 using Models.HR.BasicData.Personal;
-using SharedKernel.HR.BasicData.Personal;
 
 namespace Models.HR.Personal
 {

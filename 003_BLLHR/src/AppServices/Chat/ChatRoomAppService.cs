@@ -9,7 +9,7 @@ using Models.HR.Personal;
 using Models.HR.Resource;
 using SharedKernel.Global.Helper;
 using SharedKernel.HR.Helper;
-using SST.Exceptions;
+using DALTATO.Exceptions;
 using System.Linq;
 
 namespace BLL.HR.AppServices.Chat;

@@ -104,6 +104,12 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
         return _mapper.Map<List<EmployeeListDto>>(employees);
     }
 
+    public List<SalaryDetailGridDto> GetSalaryDetails()
+    {
+        var salaryDetails = _unitOfWork.EmployeeRepo.GetAllQueryable().SelectMany(p => p.SalaryDetails).ToList();
+        return _mapper.Map<List<SalaryDetailGridDto>>(salaryDetails);
+    }
+
     public int Save(EmployeeSaveDto model, int id = 0)
     {
         _unitOfWork.LogData = LogData;

@@ -13,7 +13,7 @@ using BLL.HR._IAppServices;
 using Dapper;
 using DAL.HR;
 using DAL.HR.Entities;
-using DAL.HR.Models;
+using DAL.HR.Model;
 using Models.HR.Personal;
 using Models.HR.Resource;
 using SharedKernel.Global.Resource;
@@ -186,6 +186,29 @@ namespace BLL.HR.AppServices.Personal
         public PromotionSelectDto GetPromotion(int promotionCode)
         {
             return GetPromotion(promotionCode, 0);
+        }
+
+        /// <summary>
+        /// Pages the repository's search; names follow the Arabic setting.
+        /// </summary>
+        public PagingResult<PromotionSelectDto> SearchPromotions(SearchPromotionModel search)
+        {
+            var isArabic = ApplicationContext.AppConfiguration.IsArabic;
+            return _unitOfWork.PromotionRepository.SearchPromotions(search).Select(p => new PromotionSelectDto
+            {
+                PromotionCode = p.PromotionCode,
+                Serial = p.Serial,
+                EmployeeCode = p.EmployeeCode,
+                EmployeeName = isArabic ? p.EmployeeCodeNavigation.Arabic_Name : p.EmployeeCodeNavigation.Name,
+                PromotionReasonCode = p.PromotionReasonCode,
+                PromotionDate = p.PromotionDate,
+                PromotionDateHijri = p.PromotionDateHijri,
+                IncreasesAmount = p.IncreasesAmount,
+                OldSalary = p.OldSalary,
+                NewSalary = p.NewSalary,
+                Closed = p.Closed,
+                IsEditable = p.IsEditable
+            }).ToPagingResult(search.PagingRequest);
         }
 
         /// <summary>

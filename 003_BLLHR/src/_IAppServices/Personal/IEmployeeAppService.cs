@@ -4,7 +4,7 @@ using DAL.HR.Model;
 using Models.HR.BasicData.HumanResource;
 using Models.HR.BasicData.Payroll;
 using Models.HR.Personal;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace BLL.HR._IAppServices.Personal
 {

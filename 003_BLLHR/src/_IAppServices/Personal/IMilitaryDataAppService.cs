@@ -1,6 +1,6 @@
 using BLL.HR._IAppServices;
 using Models.HR.Personal;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace BLL.HR._IAppServices.Personal
 {

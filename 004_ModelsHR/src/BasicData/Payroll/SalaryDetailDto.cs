@@ -1,4 +1,3 @@
-using Models.HR.BasicData;
 using Models.HR.Personal;
 
 namespace Models.HR.BasicData.Payroll

@@ -2,14 +2,14 @@ using AutoMapper;
 using BLL.HR._IAppServices;
 using BLL.HR._IAppServices.BasicData.HumanResource;
 using DAL.HR;
-using DAL.HR.ApplicationContext;
+using DAL.HR.Entities;
 using Models.HR;
 using Models.HR.Resource;
 using SharedKernel.Global.Dto;
-using SST.Exceptions;
+using DALTATO.Exceptions;
 using System.Linq.Expressions;
-using SST.ExtensionMethods;
-using SST.ExtensionMethods.Paging;
+using DALTATO.ExtensionMethods;
+using DALTATO.ExtensionMethods.Paging;
 
 namespace BLL.HR.AppServices.BasicData.Payroll;
 

@@ -1,0 +1,21 @@
+/*
+ * Lists health ID card types with names, a Closed flag and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class HealthIDType : IAudit
+{
+    [Key]
+    public int HealthIDTypeCode { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public bool Closed { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

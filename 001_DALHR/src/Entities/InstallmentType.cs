@@ -1,0 +1,23 @@
+/*
+ * Lists installment types with a serial, names, a nullable Closed flag and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class InstallmentType : IAudit
+{
+    [Key]
+    public int InstallmentTypeCode { get; set; }
+
+    public string Serial { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public bool? Closed { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

@@ -1,0 +1,53 @@
+/*
+ * Lists social insurance types: a serial, names, the insurer office, the basic salary limits, the
+ * employee and company shares and the exemption rules used to calculate an employee's insurance.
+ */
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class InsuranceType
+{
+    [Key]
+    public byte InsuranceCode { get; set; }
+
+    public string Serial { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public string CompanyName { get; set; }
+
+    public string Area { get; set; }
+
+    public string Office { get; set; }
+
+    public byte? MandatoryNationality { get; set; }
+
+    public byte? InsuranceLocal { get; set; }
+
+    public byte? SCCalculateWay { get; set; }
+
+    public double? MinimumBasic { get; set; }
+
+    public double? BMAX { get; set; }
+
+    public double? BE { get; set; }
+
+    public double? BC { get; set; }
+
+    public double? PercentOfSC { get; set; }
+
+    public double? PercentOfPool { get; set; }
+
+    public double? ExemptionPercentage { get; set; }
+
+    public double? MaximumExemption { get; set; }
+
+    public double? MinimumInsuranceBasicSalary { get; set; }
+
+    public double? MaximumInsuranceBasicSalary { get; set; }
+
+    public bool? Closed { get; set; }
+}

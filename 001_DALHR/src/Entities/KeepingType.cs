@@ -1,0 +1,23 @@
+/*
+ * Lists keeping (custody) types with a serial, names, a nullable Closed flag and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class KeepingType : IAudit
+{
+    [Key]
+    public int KeepingTypeCode { get; set; }
+
+    public string Serial { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public bool? Closed { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

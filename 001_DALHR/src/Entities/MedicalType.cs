@@ -1,0 +1,19 @@
+/*
+ * Lists medical types with names and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class MedicalType : IAudit
+{
+    [Key]
+    public int MedicalTypeCode { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

@@ -1,0 +1,19 @@
+/*
+ * Lists resignation reasons with names and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class ResignationReason : IAudit
+{
+    [Key]
+    public byte ResignationCode { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

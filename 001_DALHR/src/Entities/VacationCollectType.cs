@@ -1,0 +1,19 @@
+/*
+ * Lists vacation collect types with names and an audit record.
+ */
+using SharedKernel.Global.Entities;
+using System.ComponentModel.DataAnnotations;
+
+namespace DAL.HR.Entities;
+
+public partial class VacationCollectType : IAudit
+{
+    [Key]
+    public byte VacationCollectTypeCode { get; set; }
+
+    public string Name { get; set; }
+
+    public string Arabic_Name { get; set; }
+
+    public virtual CreateModify Audit { get; set; }
+}

@@ -1,0 +1,34 @@
+/*
+ * Carries custody types. The edit shape holds the names, a string serial, a closed flag and audit
+ * data; the grid shape drops the audit data, and the list shape keeps the code and names.
+ */
+using SharedKernel.Global.Dto;
+
+namespace Models.HR
+{
+    public class KeepingTypeDto
+    {
+        public int? KeepingTypeCode { get; set; }
+        public string Serial { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public bool? Closed { get; set; }
+        public CreateModifyDto Audit { get; set; }
+    }
+
+    public class KeepingTypeGridDto
+    {
+        public int KeepingTypeCode { get; set; }
+        public string Serial { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public bool? Closed { get; set; }
+    }
+
+    public class KeepingTypeListDto
+    {
+        public int KeepingTypeCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+/*
+ * Carries marital statuses. The edit shape holds the names, a string serial, a closed flag and
+ * audit data; the grid shape drops the audit data, and the list shape keeps the code and the
+ * labels built by the service.
+ */
+using SharedKernel.Global.Dto;
+
+namespace Models.HR
+{
+    public class MaritalStatusDto
+    {
+        public byte? MaritalCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public string Serial { get; set; }
+        public bool? Closed { get; set; }
+        public CreateModifyDto Audit { get; set; }
+    }
+
+    public class MaritalStatusGridDto
+    {
+        public byte MaritalCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+        public string Serial { get; set; }
+        public bool? Closed { get; set; }
+    }
+
+    public class MaritalStatusListDto
+    {
+        public byte MaritalCode { get; set; }
+        public string Name { get; set; }
+        public string Arabic_Name { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the maker's framework: conditional filters.
+using System.Linq.Expressions;
+
+namespace DALTATO.ExtensionMethods;
+
+public static class LinqExtensions
+{
+    public static IQueryable<T> WhereIf<T>(this IQueryable<T> source, bool condition, Expression<Func<T, bool>> predicate)
+        => condition ? source.Where(predicate) : source;
+
+    public static IEnumerable<T> WhereIf<T>(this IEnumerable<T> source, bool condition, Func<T, bool> predicate)
+        => condition ? source.Where(predicate) : source;
+}

@@ -1,0 +1,7 @@
+// Stand-in for the maker's framework: keys of the ConfigParameter table.
+namespace SharedKernel.Global.Helper;
+
+public enum ConfigParametersKeys
+{
+    WFShowHijriDate,
+}

@@ -1,0 +1,66 @@
+using System.Net.Http.Json;
+using System.Text.Json;
+using DAL.HR;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
+using Npgsql;
+using Xunit;
+
+namespace HR.Tests;
+
+/// <summary>
+/// The started program (WebApplicationFactory) on a fresh dbo schema of the PostgreSQL stand-in.
+/// </summary>
+public sealed class HRFixture : IDisposable
+{
+    public WebApplicationFactory<Program> Factory { get; }
+    public HttpClient Client { get; }
+    public string ConnectionString { get; }
+    private int _unique = Environment.TickCount & 0xFFFF;
+
+    public HRFixture()
+    {
+        AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+        var root = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(root, "HR.sln"))) root = Path.GetDirectoryName(root)!;
+        var settings = JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "002_APIHRControllers", "appsettings.json")));
+        ConnectionString = Environment.GetEnvironmentVariable("ConnectionStrings__Branch")
+            ?? settings.RootElement.GetProperty("ConnectionStrings").GetProperty("Branch").GetString()!;
+        Sql("DROP SCHEMA IF EXISTS dbo CASCADE;" + File.ReadAllText(Path.Combine(root, "stubs", "postgres", "standin.sql")));
+        Factory = new WebApplicationFactory<Program>();
+        Client = Factory.CreateClient();
+        Client.DefaultRequestHeaders.Add("UserId", "1");
+    }
+
+    /// <summary>A number no other row of this run has taken.</summary>
+    public int Unique() => Interlocked.Increment(ref _unique);
+
+    public void Sql(string sql, object? param = null)
+    {
+        using var connection = new NpgsqlConnection(ConnectionString);
+        connection.Open();
+        using var command = new NpgsqlCommand(sql, connection);
+        if (param != null)
+            foreach (var p in param.GetType().GetProperties()) command.Parameters.AddWithValue(p.Name, p.GetValue(param) ?? DBNull.Value);
+        command.ExecuteNonQuery();
+    }
+
+    /// <summary>Resolves a service as a controller gets it, in its own scope, with LogData set first.</summary>
+    public T Service<T>(out IServiceScope scope) where T : notnull
+    {
+        scope = Factory.Services.CreateScope();
+        var service = scope.ServiceProvider.GetRequiredService<T>();
+        if (service is BLL.HR._IAppServices.ILogData log)
+            log.LogData = LogData.CreateLogData("127.0.0.1", 1, "HR", "tester", true);
+        return service;
+    }
+
+    public void Dispose()
+    {
+        Client.Dispose();
+        Factory.Dispose();
+    }
+}
+
+[CollectionDefinition("HR")]
+public class HRCollection : ICollectionFixture<HRFixture> { }
