@@ -28,21 +28,34 @@ public sealed class HRFixture : IDisposable
             ?? settings.RootElement.GetProperty("ConnectionStrings").GetProperty("Branch").GetString()!;
         Sql("DROP SCHEMA IF EXISTS dbo CASCADE;" + File.ReadAllText(Path.Combine(root, "stubs", "postgres", "standin.sql")));
         Factory = new WebApplicationFactory<Program>();
-        Client = Factory.CreateClient();
+        Client = Factory.CreateClient(); // starts the program: the schema exists from here
+        Sql("INSERT INTO securityuser (securityusercode, name, arabic_name) OVERRIDING SYSTEM VALUE VALUES (1, 'caller', 'caller'), (2, 'other', 'other')");
         Client.DefaultRequestHeaders.Add("UserId", "1");
     }
 
     /// <summary>A number no other row of this run has taken.</summary>
     public int Unique() => Interlocked.Increment(ref _unique);
 
-    public void Sql(string sql, object? param = null)
+    public void Sql(string sql, object? param = null) => Scalar<object>(sql, param);
+
+    public T Scalar<T>(string sql, object? param = null)
     {
         using var connection = new NpgsqlConnection(ConnectionString);
         connection.Open();
         using var command = new NpgsqlCommand(sql, connection);
         if (param != null)
             foreach (var p in param.GetType().GetProperties()) command.Parameters.AddWithValue(p.Name, p.GetValue(param) ?? DBNull.Value);
-        command.ExecuteNonQuery();
+        return (T)Convert.ChangeType(command.ExecuteScalar(), typeof(T));
+    }
+
+    /// <summary>An active employee made by SQL and linked to the caller (UserId 1) in SecurityUserEmployee.</summary>
+    public int NewEmployee(string name = "Employee", int user = 1)
+    {
+        var n = Unique();
+        var code = Scalar<int>("INSERT INTO employees (filenumber, name, arabic_name, active, isinternaltrainer) VALUES (@n, @name, @name, 1, false) RETURNING employeecode",
+            new { n, name = $"{name} {n}" });
+        Sql("INSERT INTO securityuseremployee (securityusercode, employeecode) VALUES (@user, @code)", new { user, code });
+        return code;
     }
 
     /// <summary>Resolves a service as a controller gets it, in its own scope, with LogData set first.</summary>

@@ -10,6 +10,8 @@ using DAL.HR.Entities.Personal;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using Microsoft.EntityFrameworkCore.Metadata.Conventions;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 using SharedKernel.Global;
 using SharedKernel.Global.Entities;
 using SharedKernel.HR;
@@ -321,6 +323,12 @@ namespace DAL.HR.ApplicationContext
                 foreach (var property in entity.GetProperties().Where(p => !(entity.IsOwned() && p.IsPrimaryKey())))
                 {
                     property.SetColumnName(property.GetColumnName()?.ToLowerInvariant());
+                }
+                // A byte key is an identity, as a tinyint one is on SQL Server; Npgsql makes none of a byte by itself.
+                if (!entity.IsOwned() && entity.FindPrimaryKey()?.Properties is [{ } code] && code.ClrType == typeof(byte) && !code.IsForeignKey())
+                {
+                    code.SetValueGenerationStrategy(NpgsqlValueGenerationStrategy.IdentityByDefaultColumn);
+                    code.ValueGenerated = ValueGenerated.OnAdd;
                 }
                 foreach (var key in entity.GetKeys())
                 {

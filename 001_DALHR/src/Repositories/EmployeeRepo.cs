@@ -317,6 +317,8 @@ namespace DAL.HR.Repositories
             dbSI.RiskEmployee = newSI.RiskEmployee;
             dbSI.RiskCompany = newSI.RiskCompany;
             dbSI.SubscriberNumber = newSI.SubscriberNumber;
+            dbSI.InsuranceBasicSalary = newSI.InsuranceBasicSalary;
+            dbSI.Health = newSI.Health;
 
         }
 

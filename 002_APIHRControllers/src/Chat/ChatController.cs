@@ -56,7 +56,7 @@ namespace API.HR.Controllers.Chat
             try
             {
                 value.SentAt = ActionDate;
-                _appService.SendMessage(value, ActionBy);
+                await _appService.SendMessage(value, ActionBy);
 
                 return GetOk(value);
             }

@@ -97,7 +97,7 @@ namespace BLL.HR.AppServices
                 // that name's code in the list.
                 var insurableCodes = insurables
                     .Where(x => !string.IsNullOrEmpty(x.LookupName) && x.LookupName.Contains(query))
-                    .Select(x => x.LookupCode.ToString())
+                    .Select(x => x.LookupCodeString)
                     .Distinct()
                     .ToList();
 

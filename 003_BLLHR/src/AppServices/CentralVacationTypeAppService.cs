@@ -117,9 +117,8 @@ namespace BLL.HR.AppServices
 
         public string GetNextSerial()
         {
-            // Returns, as text, one above the largest Serial given by
-            // VacationTypeRepository.GetMaxSerialNumber; a maximum of 9 gives "10".
-            return (_unitOfWork.VacationTypeRepository.GetMaxSerialNumber(x => x.Serial) + 1) .ToString();
+            // Returns, as text, one above the largest numeric central vacation type Serial; a maximum of 9 gives "10".
+            return (_unitOfWork.CentralVacationTypeRepository.GetMaxSerialNumber(x => x.Serial) + 1) .ToString();
         }
     }
 }

@@ -149,9 +149,9 @@ namespace BLL.HR.AppServices
 
         public string GetNextSerial()
         {
-            // DefaultIfEmpty(0) makes an empty table yield "1"; with serials 3 and 7 the result is
-            // "8".
-            return (_unitOfWork.CitiesRepository.GetAll().Select(x => x.Serial).DefaultIfEmpty(0).Max() + 1).ToString();
+            // A city without a serial counts as 0 and DefaultIfEmpty(0) makes an empty table yield "1";
+            // with serials 3 and 7 the result is "8".
+            return (_unitOfWork.CitiesRepository.GetAll().Select(x => x.Serial ?? 0).DefaultIfEmpty(0).Max() + 1).ToString();
         }
     }
 }

@@ -286,7 +286,7 @@ namespace BLL.HR.AppServices
         {
 
             _unitOfWork.LogData = LogData;
-            var contractsRenewal = _unitOfWork.ContractsRenewalRepository.GetAllQueryable().Where(x => contractsRenewalCodes.Contains(x.ContractsRenewalCode));
+            var contractsRenewal = _unitOfWork.ContractsRenewalRepository.GetAllQueryable().Where(x => contractsRenewalCodes.Contains(x.ContractsRenewalCode)).ToList();
             
             foreach (var obj in contractsRenewal)
             {

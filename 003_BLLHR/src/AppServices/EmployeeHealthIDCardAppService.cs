@@ -1,8 +1,8 @@
 /*
  * Keeps one health ID card per employee, keyed by the employee's code, with list, search, read,
- * delete and save. Searches filter by a quick name match or by employee code, and page rows whose
- * dates go through HRCommonFunctions.FormatDate. Writes copy LogData onto the unit of work before
- * their one commit.
+ * delete and save; a second card for an employee is refused. Searches filter by a quick name match
+ * or by employee code, and page rows whose dates go through HRCommonFunctions.FormatDate. Writes
+ * copy LogData onto the unit of work before their one commit.
  */
 using AutoMapper;
 using BLL.HR._IAppServices;
@@ -87,6 +87,10 @@ namespace BLL.HR.AppServices
             var entity = _mapper.Map<EmployeeHealthIDCard>(model);
             if (id == null)
             {
+                if (_unitOfWork.EmployeeHealthIDCardRepository.GetAllQueryable().Any(x => x.EmployeeCode == model.EmployeeCode))
+                {
+                    throw new CustomException(HRCommonRes.EmployeeHealthIDCardAlreadyExistsMsg);
+                }
                 _unitOfWork.EmployeeHealthIDCardRepository.Add(entity);
             }
             else

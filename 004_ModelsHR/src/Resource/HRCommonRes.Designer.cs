@@ -84,6 +84,15 @@ namespace Models.HR.Resource {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to A health ID card already exists for this employee..
+        /// </summary>
+        public static string EmployeeHealthIDCardAlreadyExistsMsg {
+            get {
+                return ResourceManager.GetString("EmployeeHealthIDCardAlreadyExistsMsg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to A health card already exists for this employee..
         /// </summary>
         public static string HealthCardAlreadyExistsMsg {

@@ -134,7 +134,7 @@ public class ChatRoomAppService : IChatRoomAppService
 
         if (chatRoom.Partner1Code != actionByEmployeeCode && chatRoom.Partner2Code != actionByEmployeeCode)
             throw new CustomException(HRCommonRes.MsgChatRoomNotExist);
-        await _unitOfWork.ChatRoomRepo.UpdateChatRoomMessageReadAsync(readAt);
+        await _unitOfWork.ChatRoomRepo.UpdateChatRoomMessageReadAsync(_unitOfWork.ChatRoomRepo.GetChatRoomMessages(chatRoomCode).Where(p => !p.ReadAt.HasValue && p.SenderCode != actionByEmployeeCode).Select(p => p.ChatRoomMessageCode).ToList(), readAt);
         _unitOfWork.Commit();
         var result = _unitOfWork.ChatRoomRepo.GetChatRoomMessages(chatRoomCode)
             .OrderBy(p => p.SentAt)

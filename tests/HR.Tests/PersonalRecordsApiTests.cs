@@ -1,0 +1,120 @@
+using System.Net;
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using BLL.HR._IAppServices.Personal;
+using Models.HR.Resource;
+using Xunit;
+
+namespace HR.Tests;
+
+/// <summary>Marital status changes, Lapor office receipts and military data through HTTP.</summary>
+[Collection("HR")]
+public class PersonalRecordsApiTests(HRFixture hr)
+{
+    private const string Changes = "api/ChangeMaritalStatus";
+
+    [Fact]
+    public async Task MaritalStatusChangesAreAddedEditedFoundAndReadBackAndSetTheEmployeesStatus()
+    {
+        int single = Status("Single"), married = Status("Married"), widowed = Status("Widowed");
+        var tag = $"Marital{hr.Unique()}";
+        var e = hr.NewEmployee(tag);
+        var serial = NextSerial();
+        await Send(HttpMethod.Post, Changes, new { employeeCode = e, oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial });
+        await Send(HttpMethod.Post, Changes, new { employeeCode = hr.NewEmployee(), oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial = NextSerial() });
+        Assert.Equal(married, (int)await Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
+
+        var code = (int)Assert.Single((await Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray())["changeMaritalStatusCode"];
+        await Send(HttpMethod.Put, Changes, new { changeMaritalStatusCode = code, employeeCode = e, oldStatus = single, newStatus = widowed, effectDate = "2025-03-02", serial });
+        var read = await Send(HttpMethod.Get, $"{Changes}/{code}");
+        Assert.Equal((widowed, serial, "2025-03-02T00:00:00", 1), ((int)read["newStatus"], (int)read["serial"], (string)read["effectDate"], (int)read["audit"]["modifiedBy"]));
+        var row = Assert.Single((await Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray());
+        Assert.Equal((code, serial, "Single", "Widowed"), ((int)row["changeMaritalStatusCode"], (int)row["serial"], (string)row["oldStatusName"], (string)row["newStatusName"]));
+        Assert.Equal(widowed, (int)await Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
+    }
+
+    [Fact]
+    public async Task NextSerialFollowsTheHighestAndAUsedSerialIsRefused()
+    {
+        int e = hr.NewEmployee(), serial = NextSerial();
+        object Change() => new { employeeCode = e, oldStatus = Status("A"), newStatus = Status("B"), effectDate = "2025-01-01", serial };
+        await Send(HttpMethod.Post, Changes, Change());
+        Assert.Equal(serial + 1, NextSerial());
+        await Fails(string.Format(HRCommonRes.SerialEnteredUsedBeforeLabel, serial), HttpMethod.Post, Changes, Change());
+    }
+
+    [Fact]
+    public async Task LaporOfficeReceiptsAreAddedEditedFoundReadAndRemoved()
+    {
+        var row = await AddEditFindReadRemove("api/LaporOfficeReceipt", "workCubeCode", "cubeIssuePlace",
+            (code, e) => new { workCubeCode = code, employeeCode = e, cubeIssueDate = "2025-01-05", cubeIssuePlace = code == 0 ? "Cairo" : "Giza", cubeIssueNumber = "LR-1", cubeSavedDate = "2025-02-01" });
+        Assert.Equal(("2025-01-05", "2025-02-01"), ((string)row["cubeIssueDate"], (string)row["cubeSavedDate"]));
+    }
+
+    [Fact]
+    public async Task MilitaryDataRecordsAreAddedEditedFoundReadAndRemoved()
+    {
+        var military = hr.Scalar<int>("INSERT INTO military (name, arabic_name) VALUES ('Exempt', 'Exempt') RETURNING militarycode");
+        var city = hr.Scalar<int>("INSERT INTO cities (name, arabic_name, outofbussystem, transportation2) VALUES ('Cairo', 'Cairo', false, false) RETURNING citycode");
+        var row = await AddEditFindReadRemove("api/MilitaryData", "militaryDataCode", "district",
+            (code, e) => new { militaryDataCode = code, employeeCode = e, militaryCode = military, cityCode = city, militaryDate = "2015-01-01", militaryExpireDate = "2030-01-01", district = code == 0 ? "Cairo" : "Giza", certificationNumber = "MC-1" });
+        Assert.Equal(("Exempt", "Cairo", "2030-01-01"), ((string)row["militaryName"], (string)row["cityName"], (string)row["militaryExpireDate"]));
+    }
+
+    [Fact]
+    public async Task UnknownIdsAnswer400WithTheNotExistdataText()
+    {
+        var e = hr.NewEmployee();
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/999999");
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/999999");
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, Changes, new { changeMaritalStatusCode = 999999, employeeCode = e, oldStatus = Status("A"), newStatus = Status("B"), effectDate = "2025-01-01", serial = 1 });
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/LaporOfficeReceipt", new { workCubeCode = 999999, employeeCode = e, cubeIssuePlace = "x", cubeIssueNumber = "x" });
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/MilitaryData", new { militaryDataCode = 999999, employeeCode = e, district = "x", certificationNumber = "x" });
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/LaporOfficeReceipt/999999");
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/MilitaryData/999999");
+    }
+
+    /// <summary>
+    /// Adds a record (code, employee) for two employees, finds one by its employee's name, edits field to "Giza", reads it,
+    /// finds it by employee code, removes it; returns the edited grid row.
+    /// </summary>
+    private async Task<JsonNode> AddEditFindReadRemove(string api, string key, string field, Func<int, int, object> record)
+    {
+        var name = $"Record{hr.Unique()}";
+        var e = hr.NewEmployee(name);
+        await Send(HttpMethod.Post, api, record(0, hr.NewEmployee()));
+        await Send(HttpMethod.Post, api, record(0, e));
+        var code = (int)Assert.Single((await Send(HttpMethod.Post, $"{api}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = name }))["items"].AsArray())[key];
+        Assert.Equal("Cairo", (string)(await Send(HttpMethod.Get, $"{api}/{code}"))[field]);
+        await Send(HttpMethod.Put, api, record(code, e));
+        var read = await Send(HttpMethod.Get, $"{api}/{code}");
+        Assert.Equal(("Giza", 1, 1), ((string)read[field], (int)read["audit"]["createdBy"], (int)read["audit"]["modifiedBy"]));
+        var row = Assert.Single((await Send(HttpMethod.Post, $"{api}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray());
+        Assert.Equal(code, (int)row[key]);
+        await Send(HttpMethod.Delete, $"{api}/{code}");
+        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{api}/{code}");
+        return row;
+    }
+
+    private int Status(string name) => hr.Scalar<int>("INSERT INTO maritalstatus (name, arabic_name) VALUES (@name, @name) RETURNING maritalcode", new { name });
+
+    private int NextSerial()
+    {
+        var service = hr.Service<IChangeMaritalStatusAppService>(out var scope);
+        using (scope) return service.GetNextSerial();
+    }
+
+    private async Task<JsonNode> Send(HttpMethod method, string url, object body = null)
+    {
+        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
+        var text = await response.Content.ReadAsStringAsync();
+        Assert.True(response.IsSuccessStatusCode, text);
+        return JsonNode.Parse(text);
+    }
+
+    private async Task Fails(string message, HttpMethod method, string url, object body = null)
+    {
+        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
+        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
+    }
+}
