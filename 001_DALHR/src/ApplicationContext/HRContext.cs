@@ -9,7 +9,6 @@ using DAL.HR.Entities.Chat;
 using DAL.HR.Entities.Personal;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Microsoft.EntityFrameworkCore.Metadata.Conventions;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 using SharedKernel.Global;
@@ -158,16 +157,6 @@ namespace DAL.HR.ApplicationContext
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             optionsBuilder.UseLazyLoadingProxies(proxies => proxies.IgnoreNonVirtualNavigations());
-        }
-
-        /// <summary>
-        /// The entities were written without nullable reference types: a string or navigation is
-        /// required only where a configuration says so.
-        /// </summary>
-        protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
-        {
-            configurationBuilder.Conventions.Remove(typeof(NonNullableReferencePropertyConvention));
-            configurationBuilder.Conventions.Remove(typeof(NonNullableNavigationConvention));
         }
 
         protected override void OnModelCreating(ModelBuilder modelBuilder)
