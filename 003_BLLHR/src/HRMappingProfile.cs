@@ -9,7 +9,7 @@ namespace BLL.HR
     {
         public HRMappingProfile()
         {
-            // Basic data, salary, company and personal maps
+            // Basic data, salary and company maps
             // An entity's edit DTO both ways, its grid and list shapes one way.
             void Basic<TEntity, TDto, TGrid, TList>() { CreateMap<TEntity, TDto>().ReverseMap(); CreateMap<TEntity, TGrid>(); CreateMap<TEntity, TList>(); }
             CreateMap(typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>), typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>));
@@ -90,7 +90,6 @@ namespace BLL.HR
             // Chat rooms name their partners; saving a room or a message saves no employee.
             CreateMap<DAL.HR.Entities.Chat.ChatRoom, Models.HR.Chat.ChatRoomDto>().ReverseMap().ForMember(d => d.Partner1, o => o.Ignore()).ForMember(d => d.Partner2, o => o.Ignore());
             CreateMap<DAL.HR.Entities.Chat.ChatRoomMessage, Models.HR.Chat.ChatRoomMessageDto>().ReverseMap();
-            // (end of basic data maps)
 
             // Personal: health ID cards, resignations, marital status changes, Lapor office receipts, military data
             CreateMap<DAL.HR.Entities.EmployeeHealthIDCard, Models.HR.EmployeeHealthIDCardDto>();
@@ -109,7 +108,6 @@ namespace BLL.HR
             CreateMap<Models.HR.Personal.WorkCubeSaveDto, DAL.HR.Entities.Personal.WorkCube>();
             CreateMap<DAL.HR.Entities.Personal.MilitaryData, Models.HR.Personal.MilitaryDataDto>();
             CreateMap<Models.HR.Personal.MilitaryDataSaveDto, DAL.HR.Entities.Personal.MilitaryData>();
-            // (end of personal maps)
         }
     }
 }
