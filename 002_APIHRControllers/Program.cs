@@ -16,7 +16,7 @@ var settings = builder.Configuration.GetSection("AppSettings");
 ConnectionManager.BranchConnectionString = builder.Configuration.GetConnectionString("Branch");
 ConnectionManager.PayrollConnectionString = builder.Configuration.GetConnectionString("Payroll");
 ConnectionManager.CountryCode = AppConfiguration.CountryCode = settings["CountryCode"] ?? "EG";
-ConnectionManager.SyncWithPayroll = AppConfiguration.SyncWithPayroll = settings.GetValue<bool>("SyncWithPayroll");
+ConnectionManager.SyncWithPayroll = settings.GetValue<bool>("SyncWithPayroll");
 AppConfiguration.CurrentLanguage = settings.GetValue<int>("CurrentLanguage");
 
 builder.Services.AddDbContext<HRContext>(options => options.UseNpgsql(ConnectionManager.BranchConnectionString));

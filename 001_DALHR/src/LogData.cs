@@ -1,5 +1,3 @@
-using System;
-
 namespace DAL.HR
 {
     /// <summary>
@@ -12,7 +10,6 @@ namespace DAL.HR
         public string MenuCode { get; set; }
         public string WinUserName { get; set; }
         public bool IsAuditingDataEnabled { get; set; }
-        public DateTime ActionDate { get; set; }
 
         public static LogData CreateLogData(string ipAddress, int actionBy, string menuCode, string winUserName, bool isAuditingDataEnabled)
         {
@@ -23,7 +20,6 @@ namespace DAL.HR
                 MenuCode = menuCode,
                 WinUserName = winUserName,
                 IsAuditingDataEnabled = isAuditingDataEnabled,
-                ActionDate = DateTime.Now,
             };
         }
     }

@@ -1,4 +1,5 @@
 using AutoMapper;
+using SharedKernel.Global.Helper;
 
 namespace BLL.HR
 {
@@ -12,6 +13,11 @@ namespace BLL.HR
             // Basic data, salary and company maps
             // An entity's edit DTO both ways, its grid and list shapes one way.
             void Basic<TEntity, TDto, TGrid, TList>() { CreateMap<TEntity, TDto>().ReverseMap(); CreateMap<TEntity, TGrid>(); CreateMap<TEntity, TList>(); }
+            // The plain lists show their rows as the searches do: names in the current language, "code-name" labels,
+            // dates as the service formats them (with the WFShowHijriDate setting that the service passes in Items).
+            string Name(string arabic, string name) => ApplicationContext.AppConfiguration.IsArabic ? arabic : name;
+            string Label(object code, DAL.HR.Entities.Employee employee) => employee == null ? string.Empty : string.Format("{0}-{1}", code, Name(employee.Arabic_Name, employee.Name));
+            bool ShowHijri(ResolutionContext context) => (bool)context.Items[nameof(SharedKernel.Global.Helper.ConfigParametersKeys.WFShowHijriDate)];
             CreateMap(typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>), typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>));
             CreateMap<SharedKernel.Global.Entities.CreateModify, SharedKernel.Global.Dto.CreateModifyDto>().ReverseMap();
             CreateMap<DAL.HR.Model.SearchEmployeeModel, DAL.HR.Model.SearchEmployeeModel>();
@@ -73,15 +79,37 @@ namespace BLL.HR
             CreateMap<DAL.HR.Entities.Guest, Models.HR.GuestListDto>();
             CreateMap<DAL.HR.Entities.Nationality, Models.HR.NationalityListDto>();
             CreateMap<DAL.HR.Entities.Keeping, Models.HR.KeepingDto>();
-            CreateMap<DAL.HR.Entities.Keeping, Models.HR.KeepingGridDto>();
+            CreateMap<DAL.HR.Entities.Keeping, Models.HR.KeepingGridDto>()
+                .ForMember(d => d.EmployeeName, o => o.MapFrom((s, d) => Label(s.EmployeeCode, s.EmployeeCodeNavigation)))
+                .ForMember(d => d.KeepingTypeName, o => o.MapFrom((s, d) => s.KeepingTypeCodeNavigation == null ? string.Empty
+                    : string.Format("{0} - {1}", s.KeepingTypeCodeNavigation.Serial, Name(s.KeepingTypeCodeNavigation.Arabic_Name, s.KeepingTypeCodeNavigation.Name))));
             CreateMap<Models.HR.KeepingSaveDto, DAL.HR.Entities.Keeping>();
             CreateMap<DAL.HR.Entities.HealthCard, Models.HR.HealthCardDto>();
-            CreateMap<DAL.HR.Entities.HealthCard, Models.HR.HealthCardGridDto>();
+            CreateMap<DAL.HR.Entities.HealthCard, Models.HR.HealthCardGridDto>()
+                .ForMember(d => d.EmployeeName, o => o.MapFrom((s, d) => Label(s.EmployeeCode, s.EmployeeCodeNavigation)))
+                .ForMember(d => d.IssueDateStr, o => o.MapFrom((s, d, m, c) => AppServices.HealthCardAppService.FormatDate(s.IssueDate, s.IssueDateHijri, ShowHijri(c))))
+                .ForMember(d => d.ExpireDateStr, o => o.MapFrom((s, d, m, c) => AppServices.HealthCardAppService.FormatDate(s.ExpireDate, s.ExpireDateHijri, ShowHijri(c))))
+                .ForMember(d => d.EndTrainingDateStr, o => o.MapFrom((s, d, m, c) => AppServices.HealthCardAppService.FormatDate(s.EndTrainingDate, s.EndTrainingDateHijri, ShowHijri(c))))
+                .ForMember(d => d.InvoiceDateStr, o => o.MapFrom((s, d, m, c) => AppServices.HealthCardAppService.FormatDate(s.InvoiceDate, s.InvoiceDateHijri, ShowHijri(c))));
             CreateMap<Models.HR.HealthCardSaveDto, DAL.HR.Entities.HealthCard>();
             CreateMap<DAL.HR.Entities.EmployeeCriminalInvestigation, Models.HR.EmployeeCriminalInvestigationDto>();
-            CreateMap<DAL.HR.Entities.EmployeeCriminalInvestigation, Models.HR.EmployeeCriminalInvestigationGridDto>();
+            CreateMap<DAL.HR.Entities.EmployeeCriminalInvestigation, Models.HR.EmployeeCriminalInvestigationGridDto>()
+                .ForMember(d => d.EmployeeName, o => o.MapFrom((s, d) => Label(s.EmployeeCode, s.EmployeeCodeNavigation)))
+                .ForMember(d => d.IssueDateStr, o => o.MapFrom((s, d, m, c) => AppServices.EmployeeCriminalInvestigationAppService.FormatDate(s.IssueDate, s.IssueDateHijri, ShowHijri(c))))
+                .ForMember(d => d.ExpireDateStr, o => o.MapFrom((s, d, m, c) => AppServices.EmployeeCriminalInvestigationAppService.FormatDate(s.ExpireDate, s.ExpireDateHijri, ShowHijri(c))));
             CreateMap<Models.HR.EmployeeCriminalInvestigationSaveDto, DAL.HR.Entities.EmployeeCriminalInvestigation>();
-            CreateMap<DAL.HR.Entities.ContractsRenewal, Models.HR.ContractsRenewalGridDto>();
+            CreateMap<DAL.HR.Entities.ContractsRenewal, Models.HR.ContractsRenewalGridDto>()
+                .ForMember(d => d.EmployeeCode, o => o.MapFrom((s, d) => Name(s.EmployeeCodeNavigation.Arabic_Name, s.EmployeeCodeNavigation.Name)))
+                .ForMember(d => d.PositionCode, o => o.MapFrom((s, d) => s.EmployeeCodeNavigation.PositionCodeNavigation == null ? string.Empty
+                    : string.Format("{0}-{1}", s.EmployeeCodeNavigation.PositionCode, Name(s.EmployeeCodeNavigation.PositionCodeNavigation.Arabic_Name, s.EmployeeCodeNavigation.PositionCodeNavigation.Name))))
+                .ForMember(d => d.HiringDate, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.EmployeeCodeNavigation.HiringDate, s.EmployeeCodeNavigation.HiringDateHijri)))
+                .ForMember(d => d.RenewalDate, o => o.MapFrom((s, d) => s.RenewalDate != null ? s.RenewalDate.Value.ToString("yyyy-MM-dd") : string.Empty))
+                .ForMember(d => d.ContractDateOld, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.ContractDateOld, s.ContractDateOldHijri)))
+                .ForMember(d => d.ContractDateNew, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.ContractDateNew, s.ContractDateNewHijri)))
+                .ForMember(d => d.ContractExpireDateOld, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.ContractExpireDateOld, s.ContractExpireDateOldHijri)))
+                .ForMember(d => d.ContractExpireDateNew, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.ContractExpireDateNew, s.ContractExpireDateNewHijri)))
+                .ForMember(d => d.ContractCodeOld, o => o.MapFrom((s, d) => s.ContractCodeOldNavigation == null ? string.Empty : string.Format(" {0}", Name(s.ContractCodeOldNavigation.Arabic_Name, s.ContractCodeOldNavigation.Name))))
+                .ForMember(d => d.ContractCodeNew, o => o.MapFrom((s, d) => s.ContractCodeNewNavigation == null ? string.Empty : string.Format(" {0}", Name(s.ContractCodeNewNavigation.Arabic_Name, s.ContractCodeNewNavigation.Name))));
             CreateMap<DAL.HR.Entities.ContractsRenewal, Models.HR.ContractsRenewalSaveDto>().ReverseMap();
             // Not IgnoreUpdateMarkedMembers: Save sets the salaries, Closed and IsEditable on the model for
             // the map to carry, and a new promotion needs its SystemType; an edit keeps the stored Serial, Closed and IsEditable (PromotionRepo.Edit).
@@ -93,7 +121,11 @@ namespace BLL.HR
 
             // Personal: health ID cards, resignations, marital status changes, Lapor office receipts, military data
             CreateMap<DAL.HR.Entities.EmployeeHealthIDCard, Models.HR.EmployeeHealthIDCardDto>();
-            CreateMap<DAL.HR.Entities.EmployeeHealthIDCard, Models.HR.EmployeeHealthIDCardGridDto>();
+            CreateMap<DAL.HR.Entities.EmployeeHealthIDCard, Models.HR.EmployeeHealthIDCardGridDto>()
+                .ForMember(d => d.EmployeeName, o => o.MapFrom((s, d) => Label(s.EmployeeCode, s.EmployeeCodeNavigation)))
+                .ForMember(d => d.IssueDateStr, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.IssueDate, s.IssueDateHijri)))
+                .ForMember(d => d.ExpireDateStr, o => o.MapFrom((s, d) => HRCommonFunctions.FormatDate(s.ExpireDate, s.ExpireDateHijri)))
+                .ForMember(d => d.HealthIDTypeName, o => o.MapFrom((s, d) => s.HealthIDTypeCodeNavigation == null ? string.Empty : Name(s.HealthIDTypeCodeNavigation.Arabic_Name, s.HealthIDTypeCodeNavigation.Name)));
             CreateMap<Models.HR.EmployeeHealthIDCardSaveDto, DAL.HR.Entities.EmployeeHealthIDCard>();
             // The resignation fields of the reason's employee come along when it is loaded.
             CreateMap<DAL.HR.Entities.EmployeeResignationReason, Models.HR.Personal.EmployeeResignationReasonDto>()

@@ -21,6 +21,8 @@ public class CriminalInvestigationApiTests(HRFixture hr)
 
         var listed = (await Send(HttpMethod.Get, Records)).AsArray().Where(c => (int)c["employeeCode"] == first || (int)c["employeeCode"] == second);
         Assert.Equal(["A1", "B1"], listed.Select(c => (string)c["cardNumber"]).Order());
+        var searched = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = first }))["items"].AsArray());
+        Assert.Equal(((string)searched["employeeName"], (string)searched["issueDateStr"]), listed.Where(c => (int)c["employeeCode"] == first).Select(c => ((string)c["employeeName"], (string)c["issueDateStr"])).Single());
         var record = await Send(HttpMethod.Get, $"{Records}/{second}");
         Assert.Equal(("B1", "Cairo", "IN-1", second, 1), ((string)record["cardNumber"], (string)record["issuePlace"], (string)record["incomingNumber"], (int)record["oldValue"], (int)record["audit"]["createdBy"]));
     }
@@ -67,6 +69,9 @@ public class CriminalInvestigationApiTests(HRFixture hr)
 
         var found = (await Send(HttpMethod.Post, Search, new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
         Assert.Equal([first, second], found.Select(c => (int)c["employeeCode"]).Order());
+        // A computed column of the row sorts the search, here the label, last first and one a page.
+        var sorted = (await Send(HttpMethod.Post, Search, new { isQuickSearch = true, srchQuickSearch = tag, pagingRequest = new { sortBy = "EmployeeName", sortDirection = 1, pageSize = 1 } }))["items"].AsArray();
+        Assert.Equal(second, (int)Assert.Single(sorted)["employeeCode"]);
         var row = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = first }))["items"].AsArray());
         Assert.StartsWith($"{first}-{tag} ", (string)row["employeeName"]);
         Assert.Equal(("A", "2024-01-10", ""), ((string)row["cardNumber"], (string)row["issueDateStr"], (string)row["expireDateStr"]));

@@ -80,6 +80,9 @@ public class HRCommonLookupTests(HRFixture hr)
     public void GenderAndEnumLookupsNameEachValue()
     {
         Assert.Equal([(0, HRCommonRes.ManLabel), (1, HRCommonRes.WomanLabel)], Call(s => s.GetGender()).Select(l => (l.LookupCode, l.LookupName)));
+        // The codes that the penalties search (SrchAbate) and the contract renewals search (SrchGetDocumentationDone) read.
+        Assert.Equal([(1, HRCommonRes.AbateExpiredLabel), (0, HRCommonRes.AbateInForceLabel)], Call(s => s.GetAbate()).Select(l => (l.LookupCode, l.LookupName)));
+        Assert.Equal([(0, HRCommonRes.DocumentationPendingLabel), (1, HRCommonRes.DocumentationDoneLabel)], Call(s => s.GetDocumentationDone()).Select(l => (l.LookupCode, l.LookupName)));
         Assert.Equal([(1, "Basic"), (2, "SocialIncrease"), (3, "OtherAllowance")], Call(s => s.GetMainSalares()).Select(l => (l.LookupCode, l.LookupName)));
         var bank = Assert.Single(Call(s => s.GetBankFileType()));
         Assert.Equal((1, "Salary"), (bank.LookupCode, bank.LookupName));

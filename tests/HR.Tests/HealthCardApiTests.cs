@@ -20,6 +20,9 @@ public class HealthCardApiTests(HRFixture hr)
 
         var listed = (await Send(HttpMethod.Get, Cards)).AsArray().Where(c => (int)c["healthCardCode"] == a || (int)c["healthCardCode"] == b);
         Assert.Equal(["A1", "B1"], listed.Select(c => (string)c["cardNumber"]).Order());
+        // The list labels and dates a card as the search does.
+        var searched = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = first }))["items"].AsArray());
+        Assert.Equal(((string)searched["employeeName"], "2024-01-10"), listed.Where(c => (int)c["healthCardCode"] == a).Select(c => ((string)c["employeeName"], (string)c["issueDateStr"])).Single());
         var card = await Send(HttpMethod.Get, $"{Cards}/{b}");
         Assert.Equal((second, "B1", "Cairo", "2024-01-10T00:00:00", 1), ((int)card["employeeCode"], (string)card["cardNumber"], (string)card["issuePlace"], (string)card["issueDate"], (int)card["audit"]["createdBy"]));
     }
@@ -82,6 +85,8 @@ public class HealthCardApiTests(HRFixture hr)
         {
             var row = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = e }))["items"].AsArray());
             Assert.Equal(("2024-01-10 - 1445/06/28", "2025-01-10 - stored", ""), ((string)row["issueDateStr"], (string)row["expireDateStr"], (string)row["invoiceDateStr"]));
+            var listed = (await Send(HttpMethod.Get, Cards)).AsArray().Single(c => (int)c["healthCardCode"] == (int)row["healthCardCode"]);
+            Assert.Equal(((string)row["issueDateStr"], (string)row["expireDateStr"]), ((string)listed["issueDateStr"], (string)listed["expireDateStr"]));
         }
         finally
         {

@@ -26,6 +26,7 @@ public class HealthIDCardAndResignationApiTests(HRFixture hr)
         var found = (await Send(HttpMethod.Post, $"{Cards}/GetEmployeeHealthIDCardSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
         Assert.Equal([first, second], found.Select(c => (int)c["employeeCode"]).Order());
         Assert.All(found, c => Assert.Equal(("2024-01-10", "Basic"), ((string)c["issueDateStr"], (string)c["healthIDTypeName"])));
+        Assert.Equal(found.Select(c => (string)c["employeeName"] + c["issueDateStr"] + c["healthIDTypeName"]), listed.OrderBy(c => (int)c["employeeCode"]).Select(c => (string)c["employeeName"] + c["issueDateStr"] + c["healthIDTypeName"]));
 
         await Send(HttpMethod.Put, $"{Cards}/{first}", new { employeeCode = first, cardNumber = "edited", issuePlace = "Giza" });
         var card = await Send(HttpMethod.Get, $"{Cards}/{first}");

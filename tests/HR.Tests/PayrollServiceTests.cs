@@ -16,6 +16,8 @@ namespace HR.Tests;
 [Collection("HR")]
 public class PayrollServiceTests(HRFixture hr)
 {
+    /// <summary>Rows as their JSON text, in a fixed order, so that two lists of grid rows compare member by member.</summary>
+    private static string[] Shown<T>(IEnumerable<T> rows) => rows.Select(r => System.Text.Json.JsonSerializer.Serialize(r)).Order().ToArray();
     private static CreateModifyDto Stamp(bool create = true) => CreateModifyDto.CreateFactory(1, DateTime.Now, create ? FillOptions.Create : FillOptions.Modify);
 
     /// <summary>One call in its own scope, as one request of a controller.</summary>
@@ -124,7 +126,9 @@ public class PayrollServiceTests(HRFixture hr)
         Assert.Equal([first, second], rows.Select(r => r.KeepingCode).Order());
         Assert.StartsWith($"{employee}-Employee", rows[0].EmployeeName);
         Assert.Contains(" - Laptop", rows.Single(r => r.KeepingCode == first).KeepingTypeName);
-        Assert.Equal(2, Call<IKeepingAppService, PagingResult<KeepingGridDto>>(s => s.GetAllSearch(new KeepingSearchDto { SrchEmployeeCode = employee })).Count);
+        var searched = Call<IKeepingAppService, PagingResult<KeepingGridDto>>(s => s.GetAllSearch(new KeepingSearchDto { SrchEmployeeCode = employee }));
+        Assert.Equal(2, searched.Count);
+        Assert.Equal(Shown(searched.Items), Shown(Call<IKeepingAppService, IList<KeepingGridDto>>(s => s.GetAll()).Where(r => r.KeepingCode == first || r.KeepingCode == second)));
         var quick = Call<IKeepingAppService, PagingResult<KeepingGridDto>>(s => s.GetAllSearch(new KeepingSearchDto { IsQuickSearch = true, SrchQuickSearch = serial.ToString() }));
         Assert.Contains(quick.Items, r => r.KeepingCode == second);
         Assert.Equal(1, Call<IKeepingAppService, int>(s => s.Remove(second)));
@@ -219,7 +223,10 @@ public class PayrollServiceTests(HRFixture hr)
         var codes = new[] { mine, pending, hidden }.Select(e => SaveRenewal(Renewal(e, renewed, new DateTime(2021, 2, 1)))).ToList();
         Call<IContractsRenewalAppService, int>(s => s.SaveDocumentationDone([codes[0]], 1, DateTime.Now));
         var search = new ContractsRenewalSearchDto { SrchUserId = 1, SrcContractNewCode = renewed };
-        Assert.Equal(codes.Take(2), Call<IContractsRenewalAppService, PagingResult<ContractsRenewalGridDto>>(s => s.GetAllSearch(search)).Items.Select(r => r.ContractsRenewalCode).Order());
+        var found = Call<IContractsRenewalAppService, PagingResult<ContractsRenewalGridDto>>(s => s.GetAllSearch(search)).Items;
+        Assert.Equal(codes.Take(2), found.Select(r => r.ContractsRenewalCode).Order());
+        // The list shows each renewal as the search does.
+        Assert.Equal(Shown(found), Shown(Call<IContractsRenewalAppService, IList<ContractsRenewalGridDto>>(s => s.GetAll()).Where(r => codes.Take(2).Contains(r.ContractsRenewalCode))));
         search.SrchGetDocumentationDone = 0;
         Assert.Equal(codes[1], Assert.Single(Call<IContractsRenewalAppService, PagingResult<ContractsRenewalGridDto>>(s => s.GetAllSearch(search)).Items).ContractsRenewalCode);
     }
@@ -330,6 +337,23 @@ public class PayrollServiceTests(HRFixture hr)
     }
 
     [Fact]
+    public void AnEditedPromotionKeepsItsOldPositionAndItsRemovalPutsTheEmployeeBack()
+    {
+        var setup = PromotionSetup();
+        var employee = setup.Employee;
+        string Position() => hr.Scalar<string>("SELECT positioncode FROM employees WHERE employeecode = @employee", new { employee });
+        var before = Position();
+        var code = Promote(setup, 300);
+        var edit = Call<IPromotionAppService, PromotionSelectDto>(s => s.GetPromotion(code));
+        (edit.SystemType, edit.Audit) = (1, Stamp(false));
+        edit.SalaryDetailOlds.Single(l => l.BandCode == setup.Bands[0]).NewAmount = 3400;
+        Call<IPromotionAppService, int>(s => s.Save(edit, code));
+        Assert.Equal((before, setup.Position), (Call<IPromotionAppService, PromotionSelectDto>(s => s.GetPromotion(code)).OldPosition, Position()));
+        Call<IPromotionAppService, int>(s => s.Remove(code, 1, DateTime.Now));
+        Assert.Equal(before, Position());
+    }
+
+    [Fact]
     public void PromotionRefusesClosedMonthsAMissingReasonAndLockedPromotions()
     {
         var setup = PromotionSetup();
@@ -337,7 +361,9 @@ public class PayrollServiceTests(HRFixture hr)
         ClosingYear();
         var last = hr.Scalar<DateTime>("SELECT closedate FROM closing ORDER BY pyear DESC, period DESC LIMIT 1");
         var model = new PromotionSelectDto { EmployeeCode = employee, PromotionReasonCode = reason, PromotionDate = last, Audit = Stamp() };
-        Assert.Equal(string.Format(ValidatorRes.PromotionDateMustBeAfterLastClosingDate, $"{last:dd/MM/yyyy}"), Refused<IPromotionAppService>(s => s.Save(model)));
+        var refusal = Refused<IPromotionAppService>(s => s.Save(model));
+        Assert.Equal(string.Format(ValidatorRes.PromotionDateMustBeAfterLastClosingDate, $"{last:dd/MM/yyyy}"), refusal);
+        Assert.EndsWith($" {last:dd/MM/yyyy}", refusal);
         (model.PromotionDate, model.PromotionReasonCode) = (DateTime.Today, null);
         Assert.Equal(ValidatorRes.PromotionReasonCodeRequired, Refused<IPromotionAppService>(s => s.Save(model)));
         var first = Promote(setup, 100);

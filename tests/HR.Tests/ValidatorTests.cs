@@ -48,4 +48,13 @@ public class ValidatorTests
         if (nullOnly) Assert.Empty(Errors());
         else Assert.StartsWith(HRCommonRes.NameExceededMaxLength.Split('{')[0], Assert.Single(Errors()));
     }
+
+    [Fact]
+    public void AnOverlongNameIsRefusedWithTheLimitThatIsChecked()
+    {
+        var limit = SharedKernel.HR.PropertiesLengthFields.NameMaxLength;
+        var validator = new GradeValidator();
+        Assert.True(validator.Validate(new GradeDto { Name = new string('n', limit), Arabic_Name = "a" }).IsValid);
+        Assert.Equal(string.Format(HRCommonRes.NameExceededMaxLength, limit), Assert.Single(validator.Validate(new GradeDto { Name = new string('n', limit + 1), Arabic_Name = "a" }).Errors).ErrorMessage);
+    }
 }

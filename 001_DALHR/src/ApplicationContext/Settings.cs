@@ -24,6 +24,5 @@ namespace DAL.HR.ApplicationContext
         public static int CurrentLanguage { get; set; }
         public static bool IsArabic => CurrentLanguage == Languages.Arabic;
         public static string CountryCode { get; set; } = "EG";
-        public static bool SyncWithPayroll { get; set; }
     }
 }

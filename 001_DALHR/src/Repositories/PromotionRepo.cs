@@ -154,9 +154,16 @@ namespace DAL.HR.Repositories
             entity.Closed = dbEntity.Closed;
             entity.IsEditable = dbEntity.IsEditable;
 
-            // Runs with isNew true, so the Old fields are taken again from the employee's current
-            // record before the employee is moved to the New values.
+            // Moves the employee to the New values. SetEmployee reads the Old fields from the
+            // employee, who already holds this promotion's New values, so the stored Old fields
+            // are put back for Remove to restore.
             SetEmployee(entity);
+            entity.OldLocation = dbEntity.OldLocation;
+            entity.OldSection = dbEntity.OldSection;
+            entity.OldPosition = dbEntity.OldPosition;
+            entity.OldLevel = dbEntity.OldLevel;
+            if (dbEntity.NewEmployeeGradeCode != null)
+                entity.OldEmployeeGradeCode = dbEntity.OldEmployeeGradeCode;
             if (entity.SalaryDetailOlds.Count > 0)
             {
                 entity.SalaryDetailOlds.ToList().ForEach(p => { p.LinkSerial = dbEntity.Serial; p.PromotionCode = entity.PromotionCode; p.EmployeeCode = entity.EmployeeCode; });

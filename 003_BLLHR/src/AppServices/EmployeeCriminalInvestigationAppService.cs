@@ -36,7 +36,8 @@ namespace BLL.HR.AppServices
         public IList<EmployeeCriminalInvestigationGridDto> GetAll()
         {
             var lstGetAll = _unitOfWork.EmployeeCriminalInvestigationRepository.GetAll();
-            return _mapper.Map<List<EmployeeCriminalInvestigationGridDto>>(lstGetAll);
+            var isShowHijriDate = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFShowHijriDate)));
+            return _mapper.Map<List<EmployeeCriminalInvestigationGridDto>>(lstGetAll, o => o.Items[nameof(ConfigParametersKeys.WFShowHijriDate)] = isShowHijriDate);
         }
 
         /// <summary>

@@ -68,17 +68,31 @@ namespace BLL.HR.AppServices
             return [Lookup(0, HRCommonRes.ManLabel, HRCommonRes.ManLabel), Lookup(1, HRCommonRes.WomanLabel, HRCommonRes.WomanLabel)];
         }
 
+        /// <summary>
+        /// The codes of the penalties search's SrchAbate: 1 for expired penalties, 0 for those in force.
+        /// </summary>
+        public List<LookupDto> GetAbate()
+        {
+            return [Lookup(1, HRCommonRes.AbateExpiredLabel, HRCommonRes.AbateExpiredLabel), Lookup(0, HRCommonRes.AbateInForceLabel, HRCommonRes.AbateInForceLabel)];
+        }
+
+        /// <summary>
+        /// The codes of the contract renewals search's SrchGetDocumentationDone: 0 for pending renewals, 1 for done ones.
+        /// </summary>
+        public List<LookupDto> GetDocumentationDone()
+        {
+            return [Lookup(0, HRCommonRes.DocumentationPendingLabel, HRCommonRes.DocumentationPendingLabel), Lookup(1, HRCommonRes.DocumentationDoneLabel, HRCommonRes.DocumentationDoneLabel)];
+        }
+
         public List<LookupDto> GetRepeatVacationType() => [];
         public List<LookupDto> GetCalcVacationYearlyFrom() => [];
         public List<LookupDto> GetCalculateAccord() => [];
         public List<LookupDto> GetPostingBalance() => [];
         public List<LookupDto> GetCalculateWay() => [];
         public List<LookupDto> GetInsuranceLocal() => [];
-        public List<LookupDto> GetAbate() => [];
         public List<LookupDto> GetVoluntary() => [];
         public List<LookupDto> GetEmployeeStatus() => [];
         public List<LookupDto> GetSalaryPaymentMethod() => [];
-        public List<LookupDto> GetDocumentationDone() => [];
         public List<LookupDto> GetCostCenterList() => [];
 
         /// <summary>

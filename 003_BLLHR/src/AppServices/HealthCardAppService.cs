@@ -36,7 +36,8 @@ namespace BLL.HR.AppServices
         public IList<HealthCardGridDto> GetAll()
         {
             var list = _unitOfWork.HealthCardRepository.GetAll();
-            return _mapper.Map<List<HealthCardGridDto>>(list);
+            var isShowHijriDate = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFShowHijriDate)));
+            return _mapper.Map<List<HealthCardGridDto>>(list, o => o.Items[nameof(ConfigParametersKeys.WFShowHijriDate)] = isShowHijriDate);
         }
         public PagingResult<HealthCardGridDto> GetAllSearch(HealthCardSearchDto search)
         {

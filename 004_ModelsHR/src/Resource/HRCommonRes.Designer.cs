@@ -48,6 +48,24 @@ namespace Models.HR.Resource {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Expired.
+        /// </summary>
+        public static string AbateExpiredLabel {
+            get {
+                return ResourceManager.GetString("AbateExpiredLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to In force.
+        /// </summary>
+        public static string AbateInForceLabel {
+            get {
+                return ResourceManager.GetString("AbateInForceLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Arabic name must not exceed {0} characters..
         /// </summary>
         public static string Arabic_NameExceededMaxLength {
@@ -62,6 +80,24 @@ namespace Models.HR.Resource {
         public static string Arabic_NameRequired {
             get {
                 return ResourceManager.GetString("Arabic_NameRequired", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Documented.
+        /// </summary>
+        public static string DocumentationDoneLabel {
+            get {
+                return ResourceManager.GetString("DocumentationDoneLabel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Pending documentation.
+        /// </summary>
+        public static string DocumentationPendingLabel {
+            get {
+                return ResourceManager.GetString("DocumentationPendingLabel", resourceCulture);
             }
         }
         

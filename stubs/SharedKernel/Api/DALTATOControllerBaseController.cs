@@ -10,12 +10,10 @@ namespace DALTATO.ApiCoreBase;
 public abstract class DALTATOControllerBaseController : ControllerBase
 {
     protected IConfiguration Configuration { get; }
-    protected IIntegrationManagerForCore IntegrationManager { get; }
 
     protected DALTATOControllerBaseController(IConfiguration configuration, IIntegrationManagerForCore integrationManager)
     {
         Configuration = configuration;
-        IntegrationManager = integrationManager;
     }
 
     protected int ActionBy => int.TryParse(Request.Headers["UserId"], out var userId) ? userId : 0;

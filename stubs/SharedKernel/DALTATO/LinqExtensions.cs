@@ -7,7 +7,4 @@ public static class LinqExtensions
 {
     public static IQueryable<T> WhereIf<T>(this IQueryable<T> source, bool condition, Expression<Func<T, bool>> predicate)
         => condition ? source.Where(predicate) : source;
-
-    public static IEnumerable<T> WhereIf<T>(this IEnumerable<T> source, bool condition, Func<T, bool> predicate)
-        => condition ? source.Where(predicate) : source;
 }

@@ -8,7 +8,6 @@ public enum SortDirection
 {
     Ascending = 0,
     Descending = 1,
-    ASC = Ascending,
     DESC = Descending,
 }
 
@@ -43,6 +42,8 @@ public static class PagingExtensions
             : typeof(T).GetProperty(request.SortBy, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
         if (property != null)
         {
+            // Sorted in memory, so that a member the query computes, such as a label or a formatted date, can be the column.
+            source = source.ToList().AsQueryable();
             var parameter = Expression.Parameter(typeof(T), "p");
             var body = Expression.Property(parameter, property);
             var method = request.SortDirection == SortDirection.Descending ? "OrderByDescending" : "OrderBy";
@@ -57,7 +58,4 @@ public static class PagingExtensions
         }
         return new PagingResult<T> { Items = source.ToList(), Count = count };
     }
-
-    public static PagingResult<T> ToPagingResult<T>(this IEnumerable<T> source, PagingRequest request)
-        => source.AsQueryable().ToPagingResult(request);
 }

@@ -9,7 +9,7 @@ public static class PropertiesLengthFields
     public const int Arabic_NameMaxLength250 = 250;
     public const int NameMaxLength1000 = 1000;
     public const int Arabic_NameMaxLength1000 = 1000;
-    public const int TitleMaxLength = 100;
+    public const int TitleMaxLength = 150;
     public const int TitleMaxLength50 = 50;
     public const int TitleMaxLength250 = 250;
     public const int _2_ = 2;
