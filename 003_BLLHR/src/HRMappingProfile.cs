@@ -17,7 +17,7 @@ namespace BLL.HR
             // dates as the service formats them (with the WFShowHijriDate setting that the service passes in Items).
             string Name(string arabic, string name) => ApplicationContext.AppConfiguration.IsArabic ? arabic : name;
             string Label(object code, DAL.HR.Entities.Employee employee) => employee == null ? string.Empty : string.Format("{0}-{1}", code, Name(employee.Arabic_Name, employee.Name));
-            bool ShowHijri(ResolutionContext context) => (bool)context.Items[nameof(SharedKernel.Global.Helper.ConfigParametersKeys.WFShowHijriDate)];
+            bool ShowHijri(ResolutionContext context) => (bool)context.Items[nameof(ConfigParametersKeys.WFShowHijriDate)];
             CreateMap(typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>), typeof(DALTATO.ExtensionMethods.Paging.PagingResult<>));
             CreateMap<SharedKernel.Global.Entities.CreateModify, SharedKernel.Global.Dto.CreateModifyDto>().ReverseMap();
             CreateMap<DAL.HR.Model.SearchEmployeeModel, DAL.HR.Model.SearchEmployeeModel>();
