@@ -31,6 +31,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
+        [DALTATOPermissionAction(4402)]
         public async Task<IActionResult> GetEmployeeCriminalInvestigation()
         {
             // Only the catch awaits anything; GetAll is called directly and its result is passed

@@ -30,6 +30,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
+        [DALTATOPermissionAction(4388)]
         public async Task<IActionResult> GetEmployeeHealthIDCard()
         {
             // Any exception thrown by the service is caught here, and DALTATOException.GetException

@@ -30,6 +30,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
+        [DALTATOPermissionAction(4358)]
         public async Task<IActionResult> GetHealthCard()
         {
             // The try covers only the service call; DALTATOException.GetException turns any exception

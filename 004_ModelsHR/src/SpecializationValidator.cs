@@ -19,12 +19,12 @@ namespace Models.HR
           RuleFor(x => x.Name)
             .NotNull().WithMessage(HRCommonRes.NameRequired)
             .NotEmpty().WithMessage(HRCommonRes.NameRequired)
-            .MaximumLength(PropertiesLengthFields.NameMaxLength).WithMessage(string.Format(HRCommonRes.NameExceededMaxLength, PropertiesLengthFields.TitleMaxLength));
+            .MaximumLength(PropertiesLengthFields.NameMaxLength).WithMessage(string.Format(HRCommonRes.NameExceededMaxLength, PropertiesLengthFields.NameMaxLength));
 
           RuleFor(x => x.Arabic_Name)
              .NotNull().WithMessage(HRCommonRes.Arabic_NameRequired)
              .NotEmpty().WithMessage(HRCommonRes.Arabic_NameRequired)
-             .MaximumLength(PropertiesLengthFields.Arabic_NameMaxLength).WithMessage(string.Format(HRCommonRes.Arabic_NameExceededMaxLength,PropertiesLengthFields.TitleMaxLength));
+             .MaximumLength(PropertiesLengthFields.Arabic_NameMaxLength).WithMessage(string.Format(HRCommonRes.Arabic_NameExceededMaxLength,PropertiesLengthFields.Arabic_NameMaxLength));
         }
     }
 }

@@ -41,6 +41,14 @@ public class BasicDataServiceTests(HRFixture hr)
     [Fact] public void InsuranceType() => Check<IInsuranceTypeAppService>(serial: true, openOnly: true);
 
     [Fact]
+    public void ContractGroupSavedWithoutClosedIsOpen()
+    {
+        var group = new SubContractGroupsDto { Name = "g", Arabic_Name = "g", Audit = CreateModifyDto.CreateFactory(1, DateTime.Now) };
+        Call<IContractGroupsAppService>("Save", group, null);
+        Assert.False(((SubContractGroupsDto)Call<IContractGroupsAppService>("GetById", group.SubContractGroupCode)).Closed);
+    }
+
+    [Fact]
     public void CitySavesReplacesAndRemovesItsAllowanceLevelsAndListsBusDirectionGroups()
     {
         if (hr.Scalar<long>("SELECT count(*) FROM groupbusdirection") == 0)

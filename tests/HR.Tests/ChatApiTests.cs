@@ -22,6 +22,8 @@ public class ChatApiTests(HRFixture hr)
         Assert.Equal((int)room["chatRoomCode"], (int)again["chatRoomCode"]);
         Assert.StartsWith("Employee", (string)again["partner2"]["name"]);
         Assert.NotEqual((int)room["chatRoomCode"], await Room(boss, manager, second));
+        using var self = await hr.Client.GetAsync($"{Chat}/room?managerId={first}&employeeId={first}");
+        Assert.Equal(HttpStatusCode.NoContent, self.StatusCode); // first has no room with himself, only the manager's
         Assert.Equal(2, hr.Scalar<int>("SELECT count(*) FROM chatrooms WHERE partner1code = @manager", new { manager }));
     }
 

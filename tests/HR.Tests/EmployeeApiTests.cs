@@ -91,6 +91,20 @@ public class EmployeeApiTests(HRFixture hr)
     }
 
     [Fact]
+    public async Task PostOutsideEgyptStoresAnActiveHRStatus()
+    {
+        hr.Sql("INSERT INTO hrstatus (hrstatuscode, hractive) VALUES (7, 1) ON CONFLICT DO NOTHING");
+        var country = DAL.HR.ApplicationContext.AppConfiguration.CountryCode;
+        try
+        {
+            DAL.HR.ApplicationContext.AppConfiguration.CountryCode = "SA";
+            var code = Code(await Post(Body("Abroad", Insurance(), [])));
+            Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM employees e JOIN hrstatus h ON h.hrstatuscode = e.hrstatuscode WHERE h.hractive = 1 AND e.employeecode = @code", new { code }));
+        }
+        finally { DAL.HR.ApplicationContext.AppConfiguration.CountryCode = country; }
+    }
+
+    [Fact]
     public async Task PutReplacesBandsAndRecalculatesInsurance()
     {
         var insurance = Insurance(maxBasic: 3000);
@@ -224,6 +238,9 @@ public class EmployeeApiTests(HRFixture hr)
         await Check(Insurance(exemption: 0.8, maxExemption: 1000, minBasic: 4500), 4000, 4500); // ExemptionPercentage is a factor; minimum raises
         await Check(Insurance(sc: 0.1, maxExemption: 3500, minBasic: 4500, maxBasic: 3000), 4000, 3000); // capped at 3500, + 500; maximum wins
         await Check(Insurance(sc: 1.5), 10000, 4000); // 5000 + 7500 capped at BMAX
+        var noMax = Insurance();
+        hr.Sql("UPDATE insurancetype SET bmax = NULL WHERE insurancecode = @noMax", new { noMax });
+        await Check(noMax, 5000, 4000); // no BMAX, no cap
     }
 
     [Fact]

@@ -69,6 +69,9 @@ public class HRCommonLookupTests(HRFixture hr)
     [Fact]
     public void ClosingMonthAndYearFollowTheLastClosedPeriod()
     {
+        hr.Sql("DELETE FROM closing");
+        var none = Call(s => s.GetClosingMonthAndYear());
+        Assert.Equal((0, 1), (none.ClosingYear, none.ClosingMonth));
         hr.Sql("INSERT INTO closing (pyear, period, closedate) VALUES (2001, 1, '2001-01-31'), (2001, 2, '2001-02-28') ON CONFLICT DO NOTHING");
         var year = hr.Scalar<int>("SELECT max(pyear) FROM closing");
         var closed = hr.Scalar<int>("SELECT max(period) FROM closing WHERE pyear = @year", new { year });

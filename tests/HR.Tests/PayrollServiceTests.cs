@@ -329,8 +329,10 @@ public class PayrollServiceTests(HRFixture hr)
         var (employee, _, _, bands) = setup;
         var first = Promote(setup, 300);
         var second = Promote(setup, 200);
+        var later = NewBand("Later allowance"); // a band that the promotion's old rows do not cover
+        hr.Sql("INSERT INTO salary_details (employeecode, bandcode, amount) VALUES (@employee, @later, 700)", new { employee, later });
         Call<IPromotionAppService, int>(s => s.Remove(second, 1, DateTime.Now));
-        Assert.Equal(3300d, Amount(employee, bands[0]));
+        Assert.Equal((3300d, 700d), (Amount(employee, bands[0]), Amount(employee, later)));
         Assert.True(hr.Scalar<bool>("SELECT iseditable FROM promotions WHERE promotioncode = @first", new { first }));
         Assert.Equal(HRCommonRes.NotExistdata, Refused<IPromotionAppService>(s => s.GetPromotion(second)));
         Assert.Equal(HRCommonRes.NotExistdata, Refused<IPromotionAppService>(s => s.Remove(second, 1, DateTime.Now)));

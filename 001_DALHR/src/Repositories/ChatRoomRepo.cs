@@ -63,8 +63,8 @@ namespace DAL.HR.Repositories
                 return await _context.ChatRooms.FirstOrDefaultAsync(p => (p.Partner1Code == partner1Code && p.Partner2Code == partner2Code) ||
                                                                                    (p.Partner2Code == partner1Code && p.Partner1Code == partner2Code));
             }
-            // When both codes are equal, only Partner2Code is matched.
-            return await _context.ChatRooms.FirstOrDefaultAsync(p => p.Partner2Code == partner2Code);
+            // When both codes are equal, only a room with that code on both sides matches.
+            return await _context.ChatRooms.FirstOrDefaultAsync(p => p.Partner1Code == partner1Code && p.Partner2Code == partner2Code);
         }
         public List<ChatRoom> GetEmployeeChatRooms(int employeeCode)
         {

@@ -96,8 +96,8 @@ namespace DAL.HR.Repositories
 
         public int GetClosingYear()
         {
-            // With no closings at all, Max over a non-nullable int throws.
-            return _context.Closings.AsNoTracking().Max(p => p.Pyear);
+            // With no closings at all, the year is 0.
+            return _context.Closings.AsNoTracking().Max(p => (int?)p.Pyear) ?? 0;
         }
 
         public bool GetCheckRequestClosing(DateTime dateTimeRequest)

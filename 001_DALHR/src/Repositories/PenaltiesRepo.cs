@@ -136,8 +136,8 @@ namespace DAL.HR.Repositories
             }
 
             lstEntities = lstEntities
-                .OrderBy(p => p.Date)
-                .OrderByDescending(p => p.EmployeeCode);
+                .OrderByDescending(p => p.EmployeeCode)
+                .ThenBy(p => p.Date);
 
             return lstEntities;
         }

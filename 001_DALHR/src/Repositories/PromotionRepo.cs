@@ -278,8 +278,8 @@ namespace DAL.HR.Repositories
                 _context.SalaryDetails.Where(s => s.EmployeeCode == entity.EmployeeCode).ToList().ForEach(p =>
                 {
                     // Here the stored Amount is restored for each band, not the NewAmount that Add
-                    // and Edit apply.
-                    p.Amount = entity.SalaryDetailOlds.FirstOrDefault(s => s.BandCode == p.BandCode)?.Amount;
+                    // and Edit apply; bands with no such row keep their amount.
+                    p.Amount = entity.SalaryDetailOlds.FirstOrDefault(s => s.BandCode == p.BandCode)?.Amount ?? p.Amount;
                     _context.SalaryDetails.Attach(p);
                     _context.Entry(p).Property(x => x.Amount).IsModified = true;
                 });

@@ -223,9 +223,10 @@ namespace BLL.HR.AppServices
 
             employee.ContractCode = contractsRenewal.ContractCodeNew;
 
-            // On add, ModifiedBy takes the model's CreatedBy, and on edit it takes ModifiedBy.
+            // On add, ModifiedBy and ModificationDate take the model's creation stamp, and on edit
+            // its modification stamp.
             employee.Audit.ModifiedBy = id == null ? model?.Audit?.CreatedBy : model?.Audit?.ModifiedBy;
-            employee.Audit.ModificationDate = id == null ? model?.Audit?.ModificationDate : model?.Audit?.ModificationDate;
+            employee.Audit.ModificationDate = id == null ? model?.Audit?.CreationDate : model?.Audit?.ModificationDate;
 
             // The renewal change and the employee update are saved together by the single Commit
             // below.

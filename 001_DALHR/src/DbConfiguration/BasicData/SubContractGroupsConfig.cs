@@ -26,9 +26,8 @@ namespace DAL.HR.DbConfiguration.BasicData
             // lookup tables, so lengths may differ between these tables.
             builder.Property(c => c.Name).IsRequired().HasMaxLength(PropertiesLengthFields.NameMaxLength);
             builder.Property(c => c.Arabic_Name).IsRequired().HasMaxLength(PropertiesLengthFields.Arabic_NameMaxLength);
-            // The database supplies Closed from the same SQL default constant used for CreatedBy,
-            // not from a literal boolean.
-            builder.Property(c => c.Closed).HasDefaultValueSql(PropertiesDefaultValueSQL._1_);
+            // A group sent without Closed is stored open, as in the other lookup tables.
+            builder.Property(c => c.Closed).HasDefaultValueSql(PropertiesDefaultValueSQL._0_);
             // MDT is required, but the database date function fills it on insert when no value is
             // sent. Nothing here refreshes it on update.
             builder.Property(c => c.MDT).IsRequired().HasColumnName(PropertiesColumnNameSQL.ColumnMDT).HasColumnType(PropertiesDataTypeSQL.DataTypeDateTime).HasDefaultValueSql(PropertiesDefaultValueSQL.GetDateFunctionSQL);

@@ -114,7 +114,7 @@ public class ChatRoomAppService : IChatRoomAppService
                 ChatRoomCode = p.ChatRoomCode,
                 AllMessagesCount = p.ChatRoomMessages?.Count ?? 0,
                 NewMessagesCount = p.ChatRoomMessages?.Where(x => x.ReadAt == null).Count() ?? 0,
-                NewChatRoomMessages = _mapper.Map<List<ChatRoomMessageDto>>(p.ChatRoomMessages).DecryptText(),
+                NewChatRoomMessages = _mapper.Map<List<ChatRoomMessageDto>>(p.ChatRoomMessages?.Where(x => x.ReadAt == null)).DecryptText(),
                 PartnerCode = p.Partner1Code == employeeCode ? p.Partner2Code : p.Partner1Code,
                 Partner = p.Partner1Code == employeeCode ? _mapper.Map<EmployeeListDto>(p.Partner2) : _mapper.Map<EmployeeListDto>(p.Partner1),
             }).ToList();

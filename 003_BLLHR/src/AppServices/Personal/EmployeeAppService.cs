@@ -30,7 +30,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
     }
     public EmployeeGetByIdDto GetById(int id)
     {
-        var employee = _unitOfWork.EmployeeRepo.GetById(id);
+        var employee = _unitOfWork.EmployeeRepo.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
         var result = _mapper.Map<EmployeeGetByIdDto>(employee);
         result.CustomSalaryDetails = [.. employee.SalaryDetails.Select(p => new SalaryDetailCustomForEmpDto { BandCode = p.BandCode, Amount = p.Amount, Name = p.BandCodeNavigation.Name, Arabic_Name = p.BandCodeNavigation.Arabic_Name, Taxable = p.BandCodeNavigation.Taxable, Insurable = p.BandCodeNavigation.Insurable })];
         string root = string.Empty;
@@ -145,7 +145,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
             model.Active = 1;
         
 
-            model.HRStatusCode = ApplicationContext.AppConfiguration.CountryCode == "EG" ? null : HRCommonFunctions.GetHRStatus(1).Select(x => x.HRStatusCode).FirstOrDefault();
+            modelDb.HRStatusCode = model.HRStatusCode = ApplicationContext.AppConfiguration.CountryCode == "EG" ? null : HRCommonFunctions.GetHRStatus(1).Select(x => x.HRStatusCode).FirstOrDefault();
 
         }
         else
@@ -285,7 +285,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
         {
             totalInsurableBasicSalary = totalInsurableBasicSalary < insurance.MinimumInsuranceBasicSalary ? insurance.MinimumInsuranceBasicSalary : totalInsurableBasicSalary;
         }
-        totalInsurableSalary = totalInsurableSalary > insurance.BMAX.GetValueOrDefault() ? insurance.BMAX : totalInsurableSalary;
+        totalInsurableSalary = totalInsurableSalary > insurance.BMAX ? insurance.BMAX : totalInsurableSalary;
         // Health is 1% of the insurable basic salary, so 3000 gives 30. Employee and company
         // shares use the capped insurable salary.
         var result = new SocialInsuranceDto

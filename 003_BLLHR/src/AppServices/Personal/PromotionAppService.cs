@@ -353,7 +353,7 @@ namespace BLL.HR.AppServices.Personal
 
             if (model.PromotionCode != null)
             {
-                var entity = _unitOfWork.PromotionRepository.GetById(model.PromotionCode.GetValueOrDefault());
+                var entity = _unitOfWork.PromotionRepository.GetById(model.PromotionCode.GetValueOrDefault()) ?? throw new CustomException(HRCommonRes.NotExistdata);
                 if (!entity.IsEditable)
                 {
                     throw new CustomException(CommonRes.DataNotEditable);

@@ -20,7 +20,7 @@ namespace Models.HR.BasicData.HumanResource
                 .NotEmpty()
                 .WithMessage(HRCommonRes.NameRequired)
                 .MaximumLength(PropertiesLengthFields.NameMaxLength)
-                .WithMessage(string.Format(HRCommonRes.NameExceededMaxLength,PropertiesLengthFields._255_));
+                .WithMessage(string.Format(HRCommonRes.NameExceededMaxLength,PropertiesLengthFields.NameMaxLength));
 
             // Same message binding as Name: NotNull uses the default message.
             RuleFor(x => x.Arabic_Name)
@@ -28,7 +28,7 @@ namespace Models.HR.BasicData.HumanResource
                 .NotEmpty()
                 .WithMessage(HRCommonRes.Arabic_NameRequired)
                 .MaximumLength(PropertiesLengthFields.Arabic_NameMaxLength)
-                .WithMessage(string.Format(HRCommonRes.Arabic_NameExceededMaxLength, PropertiesLengthFields._255_));
+                .WithMessage(string.Format(HRCommonRes.Arabic_NameExceededMaxLength, PropertiesLengthFields.Arabic_NameMaxLength));
         }
     }
 }
