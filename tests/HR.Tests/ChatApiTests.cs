@@ -1,6 +1,4 @@
 using System.Net;
-using System.Net.Http.Json;
-using System.Text.Json.Nodes;
 using Models.HR.Resource;
 using Xunit;
 
@@ -16,9 +14,9 @@ public class ChatApiTests(HRFixture hr)
     public async Task RoomOfTwoIsOpenedOnceAndFoundAgain()
     {
         var (manager, boss, first, second) = Team();
-        var room = await Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={first}", user: boss);
+        var room = await hr.Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={first}", user: boss);
         Assert.Equal((manager, first), ((int)room["partner1Code"], (int)room["partner2Code"]));
-        var again = await Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={first}", user: boss);
+        var again = await hr.Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={first}", user: boss);
         Assert.Equal((int)room["chatRoomCode"], (int)again["chatRoomCode"]);
         Assert.StartsWith("Employee", (string)again["partner2"]["name"]);
         Assert.NotEqual((int)room["chatRoomCode"], await Room(boss, manager, second));
@@ -34,9 +32,9 @@ public class ChatApiTests(HRFixture hr)
         int stranger = hr.NewEmployee(), gone = hr.NewEmployee(user: boss), leaving = hr.NewEmployee(user: boss);
         hr.Sql("UPDATE employees SET resignationdate = CASE employeecode WHEN @gone THEN now() - interval '1 day' ELSE now() + interval '1 day' END WHERE employeecode IN (@gone, @leaving)", new { gone, leaving });
         foreach (var e in new[] { stranger, gone })
-            await Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={e}", user: boss);
+            await hr.Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={e}", user: boss);
         await Room(boss, manager, leaving);
-        await Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Post, Chat, new { chatRoomCode = await Room(boss, manager, first), senderCode = stranger, text = "x" }, boss);
+        await hr.Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Post, Chat, new { chatRoomCode = await Room(boss, manager, first), senderCode = stranger, text = "x" }, boss);
         Assert.Equal(0, hr.Scalar<int>("SELECT count(*) FROM chatroommessages WHERE sendercode = @stranger", new { stranger }));
     }
 
@@ -45,8 +43,8 @@ public class ChatApiTests(HRFixture hr)
     {
         var (manager, boss, first, _) = Team();
         var room = await Room(boss, manager, first);
-        var sent = await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "Hello" }, boss);
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "Hi" }, User(first));
+        var sent = await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "Hello" }, boss);
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "Hi" }, User(first));
 
         Assert.NotEqual(0, (int)sent["chatRoomMessageCode"]);
         Assert.Equal(2, hr.Scalar<int>("SELECT count(*) FROM chatroommessages WHERE chatroomcode = @room AND text NOT IN ('Hello', 'Hi') AND readat IS NULL", new { room }));
@@ -57,16 +55,16 @@ public class ChatApiTests(HRFixture hr)
     {
         var (manager, boss, first, second) = Team();
         int room = await Room(boss, manager, first), otherRoom = await Room(boss, manager, second), employee = User(first);
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "one" }, boss);
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "two" }, employee);
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = otherRoom, senderCode = manager, text = "other" }, boss);
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "one" }, boss);
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "two" }, employee);
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = otherRoom, senderCode = manager, text = "other" }, boss);
 
-        var messages = (await Send(HttpMethod.Get, $"{Chat}/messages/{room}", user: employee)).AsArray();
+        var messages = (await hr.Send(HttpMethod.Get, $"{Chat}/messages/{room}", user: employee)).AsArray();
         Assert.Equal(["one", "two"], messages.Select(m => (string)m["text"]));
         Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM chatroommessages WHERE readat IS NOT NULL AND chatroomcode IN (@room, @otherRoom)", new { room, otherRoom }));
         Assert.NotNull(messages[0]["readAt"]);
-        await Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/messages/999999", user: boss);
-        await Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/messages/{room}", user: User(second));
+        await hr.Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/messages/999999", user: boss);
+        await hr.Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/messages/{room}", user: User(second));
     }
 
     [Fact]
@@ -75,11 +73,11 @@ public class ChatApiTests(HRFixture hr)
         var (manager, boss, first, second) = Team();
         int room = await Room(boss, manager, first);
         await Room(boss, manager, second);
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "hello" }, User(first));
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "seen" }, boss);
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = first, text = "hello" }, User(first));
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "seen" }, boss);
         hr.Sql("UPDATE chatroommessages SET readat = now() WHERE chatroomcode = @room AND sendercode = @manager", new { room, manager });
 
-        var rooms = (await Send(HttpMethod.Get, $"{Chat}/GetEmployeeChatRooms?employeeCode={manager}")).AsArray().OrderBy(r => (int)r["partnerCode"]).ToList();
+        var rooms = (await hr.Send(HttpMethod.Get, $"{Chat}/GetEmployeeChatRooms?employeeCode={manager}")).AsArray().OrderBy(r => (int)r["partnerCode"]).ToList();
         Assert.Equal([first, second], rooms.Select(r => (int)r["partnerCode"]));
         Assert.Equal((2, 1, first), ((int)rooms[0]["allMessagesCount"], (int)rooms[0]["newMessagesCount"], (int)rooms[0]["partner"]["employeeCode"]));
         Assert.Contains("hello", rooms[0]["newChatRoomMessages"].AsArray().Select(m => (string)m["text"]));
@@ -91,12 +89,12 @@ public class ChatApiTests(HRFixture hr)
     {
         var (manager, boss, first, _) = Team();
         var room = await Room(boss, manager, first);
-        int read = (int)(await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "a" }, boss))["chatRoomMessageCode"];
-        await Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "b" }, boss);
+        int read = (int)(await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "a" }, boss))["chatRoomMessageCode"];
+        await hr.Send(HttpMethod.Post, Chat, new { chatRoomCode = room, senderCode = manager, text = "b" }, boss);
 
-        await Send(HttpMethod.Get, $"{Chat}/ReadMessage?chatRoomMessageCode={read}", user: User(first));
+        await hr.Send(HttpMethod.Get, $"{Chat}/ReadMessage?chatRoomMessageCode={read}", user: User(first));
         Assert.Equal(read, hr.Scalar<int>("SELECT chatroommessagecode FROM chatroommessages WHERE chatroomcode = @room AND readat IS NOT NULL", new { room }));
-        await Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/ReadMessage?chatRoomMessageCode=999999");
+        await hr.Fails(HRCommonRes.MsgChatRoomNotExist, HttpMethod.Get, $"{Chat}/ReadMessage?chatRoomMessageCode=999999");
     }
 
     /// <summary>A manager employee with a security user of its own (boss) linked to two active employees.</summary>
@@ -112,26 +110,5 @@ public class ChatApiTests(HRFixture hr)
         new { code = hr.Unique() + 100000, employee });
 
     private async Task<int> Room(int user, int manager, int employee) =>
-        (int)(await Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={employee}", user: user))["chatRoomCode"];
-
-    private async Task<JsonNode> Send(HttpMethod method, string url, object body = null, int user = 1)
-    {
-        using var response = await hr.Client.SendAsync(Request(method, url, body, user));
-        var text = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, text);
-        return JsonNode.Parse(text);
-    }
-
-    private async Task Fails(string message, HttpMethod method, string url, object body = null, int user = 1)
-    {
-        using var response = await hr.Client.SendAsync(Request(method, url, body, user));
-        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
-    }
-
-    private static HttpRequestMessage Request(HttpMethod method, string url, object body, int user)
-    {
-        var request = new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) };
-        if (user != 1) request.Headers.Add("UserId", user.ToString());
-        return request;
-    }
+        (int)(await hr.Send(HttpMethod.Get, $"{Chat}/room?managerId={manager}&employeeId={employee}", user: user))["chatRoomCode"];
 }

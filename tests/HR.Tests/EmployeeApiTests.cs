@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using DAL.HR.ApplicationContext;
 using Models.HR.Resource;
 using Xunit;
 
@@ -94,14 +95,14 @@ public class EmployeeApiTests(HRFixture hr)
     public async Task PostOutsideEgyptStoresAnActiveHRStatus()
     {
         hr.Sql("INSERT INTO hrstatus (hrstatuscode, hractive) VALUES (7, 1) ON CONFLICT DO NOTHING");
-        var country = DAL.HR.ApplicationContext.AppConfiguration.CountryCode;
+        var country = AppConfiguration.CountryCode;
         try
         {
-            DAL.HR.ApplicationContext.AppConfiguration.CountryCode = "SA";
+            AppConfiguration.CountryCode = "SA";
             var code = Code(await Post(Body("Abroad", Insurance(), [])));
             Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM employees e JOIN hrstatus h ON h.hrstatuscode = e.hrstatuscode WHERE h.hractive = 1 AND e.employeecode = @code", new { code }));
         }
-        finally { DAL.HR.ApplicationContext.AppConfiguration.CountryCode = country; }
+        finally { AppConfiguration.CountryCode = country; }
     }
 
     [Fact]

@@ -1,5 +1,7 @@
+using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using DAL.HR;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
@@ -56,6 +58,29 @@ public sealed class HRFixture : IDisposable
             new { n, name = $"{name} {n}" });
         Sql("INSERT INTO securityuseremployee (securityusercode, employeecode) VALUES (@user, @code)", new { user, code });
         return code;
+    }
+
+    /// <summary>Calls the program as user (UserId 1 by default) and parses the successful answer.</summary>
+    public async Task<JsonNode> Send(HttpMethod method, string url, object? body = null, int user = 1)
+    {
+        using var response = await Client.SendAsync(Request(method, url, body, user));
+        var text = await response.Content.ReadAsStringAsync();
+        Assert.True(response.IsSuccessStatusCode, text);
+        return JsonNode.Parse(text)!;
+    }
+
+    /// <summary>Calls the program and expects 400 with exactly this message.</summary>
+    public async Task Fails(string message, HttpMethod method, string url, object? body = null, int user = 1)
+    {
+        using var response = await Client.SendAsync(Request(method, url, body, user));
+        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
+    }
+
+    private static HttpRequestMessage Request(HttpMethod method, string url, object? body, int user)
+    {
+        var request = new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) };
+        if (user != 1) request.Headers.Add("UserId", user.ToString());
+        return request;
     }
 
     /// <summary>Resolves a service as a controller gets it, in its own scope, with LogData set first.</summary>

@@ -1,6 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
-using System.Text.Json.Nodes;
 using Models.HR.Resource;
 using Xunit;
 
@@ -18,12 +15,12 @@ public class HealthCardApiTests(HRFixture hr)
         int first = hr.NewEmployee(), second = hr.NewEmployee();
         int a = await Add(first, "A1"), b = await Add(second, "B1");
 
-        var listed = (await Send(HttpMethod.Get, Cards)).AsArray().Where(c => (int)c["healthCardCode"] == a || (int)c["healthCardCode"] == b);
+        var listed = (await hr.Send(HttpMethod.Get, Cards)).AsArray().Where(c => (int)c["healthCardCode"] == a || (int)c["healthCardCode"] == b);
         Assert.Equal(["A1", "B1"], listed.Select(c => (string)c["cardNumber"]).Order());
         // The list labels and dates a card as the search does.
-        var searched = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = first }))["items"].AsArray());
+        var searched = Assert.Single((await hr.Send(HttpMethod.Post, Search, new { srchEmployeeCode = first }))["items"].AsArray());
         Assert.Equal(((string)searched["employeeName"], "2024-01-10"), listed.Where(c => (int)c["healthCardCode"] == a).Select(c => ((string)c["employeeName"], (string)c["issueDateStr"])).Single());
-        var card = await Send(HttpMethod.Get, $"{Cards}/{b}");
+        var card = await hr.Send(HttpMethod.Get, $"{Cards}/{b}");
         Assert.Equal((second, "B1", "Cairo", "2024-01-10T00:00:00", 1), ((int)card["employeeCode"], (string)card["cardNumber"], (string)card["issuePlace"], (string)card["issueDate"], (int)card["audit"]["createdBy"]));
     }
 
@@ -33,8 +30,8 @@ public class HealthCardApiTests(HRFixture hr)
         int first = hr.NewEmployee(), second = hr.NewEmployee();
         await Add(first, "1");
         var other = await Add(second, "2");
-        await Fails(HRCommonRes.HealthCardAlreadyExistsMsg, HttpMethod.Post, Cards, new { employeeCode = first, cardNumber = "3" });
-        await Fails(HRCommonRes.HealthCardAlreadyExistsMsg, HttpMethod.Put, $"{Cards}/{other}", new { employeeCode = first, cardNumber = "2" });
+        await hr.Fails(HRCommonRes.HealthCardAlreadyExistsMsg, HttpMethod.Post, Cards, new { employeeCode = first, cardNumber = "3" });
+        await hr.Fails(HRCommonRes.HealthCardAlreadyExistsMsg, HttpMethod.Put, $"{Cards}/{other}", new { employeeCode = first, cardNumber = "2" });
         Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM healthcard WHERE employeecode = @first", new { first }));
     }
 
@@ -43,9 +40,9 @@ public class HealthCardApiTests(HRFixture hr)
     {
         var e = hr.NewEmployee();
         var code = await Add(e, "old", user: 2);
-        await Send(HttpMethod.Put, $"{Cards}/{code}", new { employeeCode = e, cardNumber = "new", issuePlace = "Giza", closed = true });
+        await hr.Send(HttpMethod.Put, $"{Cards}/{code}", new { employeeCode = e, cardNumber = "new", issuePlace = "Giza", closed = true });
 
-        var card = await Send(HttpMethod.Get, $"{Cards}/{code}");
+        var card = await hr.Send(HttpMethod.Get, $"{Cards}/{code}");
         Assert.Equal(("new", "Giza", true, (string)null), ((string)card["cardNumber"], (string)card["issuePlace"], (bool)card["closed"], (string)card["issueDate"]));
         Assert.Equal((2, 1), ((int)card["audit"]["createdBy"], (int)card["audit"]["modifiedBy"]));
     }
@@ -54,9 +51,9 @@ public class HealthCardApiTests(HRFixture hr)
     public async Task DeleteRemovesTheCardAndUnknownCardsAnswerNotExistdata()
     {
         var code = await Add(hr.NewEmployee(), "gone");
-        await Send(HttpMethod.Delete, $"{Cards}/{code}");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Cards}/{code}");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Cards}/{code}");
+        await hr.Send(HttpMethod.Delete, $"{Cards}/{code}");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Cards}/{code}");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Cards}/{code}");
     }
 
     [Fact]
@@ -67,25 +64,25 @@ public class HealthCardApiTests(HRFixture hr)
         foreach (var e in new[] { mine, also, hidden }) await Add(e, $"C{e}");
 
         // The body's user is replaced by the caller's.
-        var found = (await Send(HttpMethod.Post, Search, new { srchUserId = 2, isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
+        var found = (await hr.Send(HttpMethod.Post, Search, new { srchUserId = 2, isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
         Assert.Equal([$"C{mine}", $"C{also}"], found.Select(c => (string)c["cardNumber"]).Order());
-        var row = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = mine }))["items"].AsArray());
+        var row = Assert.Single((await hr.Send(HttpMethod.Post, Search, new { srchEmployeeCode = mine }))["items"].AsArray());
         Assert.StartsWith($"{mine}-{tag} ", (string)row["employeeName"]);
         Assert.Equal(("2024-01-10", ""), ((string)row["issueDateStr"], (string)row["expireDateStr"]));
-        Assert.Empty((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = hidden }))["items"].AsArray());
+        Assert.Empty((await hr.Send(HttpMethod.Post, Search, new { srchEmployeeCode = hidden }))["items"].AsArray());
     }
 
     [Fact]
     public async Task SearchShowsHijriDatesWhenTheConfigParameterSaysSo()
     {
         var e = hr.NewEmployee();
-        await Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "H", issueDate = "2024-01-10", expireDate = "2025-01-10", expireDateHijri = "stored" });
+        await hr.Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "H", issueDate = "2024-01-10", expireDate = "2025-01-10", expireDateHijri = "stored" });
         hr.Sql("INSERT INTO configparameter (configkey, configvalue) VALUES ('WFShowHijriDate', 'true') ON CONFLICT (configkey) DO UPDATE SET configvalue = 'true'");
         try
         {
-            var row = Assert.Single((await Send(HttpMethod.Post, Search, new { srchEmployeeCode = e }))["items"].AsArray());
+            var row = Assert.Single((await hr.Send(HttpMethod.Post, Search, new { srchEmployeeCode = e }))["items"].AsArray());
             Assert.Equal(("2024-01-10 - 1445/06/28", "2025-01-10 - stored", ""), ((string)row["issueDateStr"], (string)row["expireDateStr"], (string)row["invoiceDateStr"]));
-            var listed = (await Send(HttpMethod.Get, Cards)).AsArray().Single(c => (int)c["healthCardCode"] == (int)row["healthCardCode"]);
+            var listed = (await hr.Send(HttpMethod.Get, Cards)).AsArray().Single(c => (int)c["healthCardCode"] == (int)row["healthCardCode"]);
             Assert.Equal(((string)row["issueDateStr"], (string)row["expireDateStr"]), ((string)listed["issueDateStr"], (string)listed["expireDateStr"]));
         }
         finally
@@ -95,21 +92,5 @@ public class HealthCardApiTests(HRFixture hr)
     }
 
     private async Task<int> Add(int employee, string number, int user = 1) =>
-        (int)(await Send(HttpMethod.Post, Cards, new { employeeCode = employee, cardNumber = number, issuePlace = "Cairo", issueDate = "2024-01-10" }, user))["healthCardCode"];
-
-    private async Task<JsonNode> Send(HttpMethod method, string url, object body = null, int user = 1)
-    {
-        using var request = new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) };
-        if (user != 1) request.Headers.Add("UserId", user.ToString());
-        using var response = await hr.Client.SendAsync(request);
-        var text = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, text);
-        return JsonNode.Parse(text);
-    }
-
-    private async Task Fails(string message, HttpMethod method, string url, object body = null)
-    {
-        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
-        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
-    }
+        (int)(await hr.Send(HttpMethod.Post, Cards, new { employeeCode = employee, cardNumber = number, issuePlace = "Cairo", issueDate = "2024-01-10" }, user))["healthCardCode"];
 }

@@ -1,6 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
-using System.Text.Json.Nodes;
 using Models.HR.Resource;
 using Xunit;
 
@@ -19,33 +16,33 @@ public class HealthIDCardAndResignationApiTests(HRFixture hr)
         var tag = $"Card{hr.Unique()}";
         int first = hr.NewEmployee(tag), second = hr.NewEmployee(tag);
         foreach (var e in new[] { first, second })
-            await Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = $"C{e}", issuePlace = "Cairo", issueDate = "2024-01-10", healthIDTypeCode = type });
+            await hr.Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = $"C{e}", issuePlace = "Cairo", issueDate = "2024-01-10", healthIDTypeCode = type });
 
-        var listed = (await Send(HttpMethod.Get, Cards)).AsArray().Where(c => (int)c["employeeCode"] == first || (int)c["employeeCode"] == second);
+        var listed = (await hr.Send(HttpMethod.Get, Cards)).AsArray().Where(c => (int)c["employeeCode"] == first || (int)c["employeeCode"] == second);
         Assert.Equal([$"C{first}", $"C{second}"], listed.OrderBy(c => (int)c["employeeCode"]).Select(c => (string)c["cardNumber"]));
-        var found = (await Send(HttpMethod.Post, $"{Cards}/GetEmployeeHealthIDCardSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
+        var found = (await hr.Send(HttpMethod.Post, $"{Cards}/GetEmployeeHealthIDCardSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray();
         Assert.Equal([first, second], found.Select(c => (int)c["employeeCode"]).Order());
         Assert.All(found, c => Assert.Equal(("2024-01-10", "Basic"), ((string)c["issueDateStr"], (string)c["healthIDTypeName"])));
         Assert.Equal(found.Select(c => (string)c["employeeName"] + c["issueDateStr"] + c["healthIDTypeName"]), listed.OrderBy(c => (int)c["employeeCode"]).Select(c => (string)c["employeeName"] + c["issueDateStr"] + c["healthIDTypeName"]));
 
-        await Send(HttpMethod.Put, $"{Cards}/{first}", new { employeeCode = first, cardNumber = "edited", issuePlace = "Giza" });
-        var card = await Send(HttpMethod.Get, $"{Cards}/{first}");
+        await hr.Send(HttpMethod.Put, $"{Cards}/{first}", new { employeeCode = first, cardNumber = "edited", issuePlace = "Giza" });
+        var card = await hr.Send(HttpMethod.Get, $"{Cards}/{first}");
         Assert.Equal(("edited", "Giza", 1, 1), ((string)card["cardNumber"], (string)card["issuePlace"], (int)card["audit"]["createdBy"], (int)card["audit"]["modifiedBy"]));
-        var row = Assert.Single((await Send(HttpMethod.Post, $"{Cards}/GetEmployeeHealthIDCardSearch", new { srchEmployeeCode = first }))["items"].AsArray());
+        var row = Assert.Single((await hr.Send(HttpMethod.Post, $"{Cards}/GetEmployeeHealthIDCardSearch", new { srchEmployeeCode = first }))["items"].AsArray());
         Assert.Equal("edited", (string)row["cardNumber"]);
 
-        await Send(HttpMethod.Delete, $"{Cards}/{second}");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Cards}/{second}");
+        await hr.Send(HttpMethod.Delete, $"{Cards}/{second}");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Cards}/{second}");
     }
 
     [Fact]
     public async Task ASecondCardForAnEmployeeIsRefusedAndUnknownCardsAnswerNotExistdata()
     {
         var e = hr.NewEmployee();
-        await Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "1" });
-        await Fails(HRCommonRes.EmployeeHealthIDCardAlreadyExistsMsg, HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "2" });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, $"{Cards}/999999", new { employeeCode = 999999, cardNumber = "x" });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Cards}/999999");
+        await hr.Send(HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "1" });
+        await hr.Fails(HRCommonRes.EmployeeHealthIDCardAlreadyExistsMsg, HttpMethod.Post, Cards, new { employeeCode = e, cardNumber = "2" });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Put, $"{Cards}/999999", new { employeeCode = 999999, cardNumber = "x" });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Cards}/999999");
     }
 
     [Fact]
@@ -53,16 +50,16 @@ public class HealthIDCardAndResignationApiTests(HRFixture hr)
     {
         var reason = Reason();
         var e = hr.NewEmployee();
-        await Send(HttpMethod.Post, Resignations, new { employeeCode = e, resignationCode = reason, resignationDate = "2025-06-30", hirable = true, resignationComment = "moving" });
+        await hr.Send(HttpMethod.Post, Resignations, new { employeeCode = e, resignationCode = reason, resignationDate = "2025-06-30", hirable = true, resignationComment = "moving" });
 
-        var read = await Send(HttpMethod.Get, $"{Resignations}/{e}");
+        var read = await hr.Send(HttpMethod.Get, $"{Resignations}/{e}");
         Assert.Equal((reason, "2025-06-30T00:00:00", true, "moving"), ((int)read["resignationCode"], (string)read["resignationDate"], (bool)read["hirable"], (string)read["resignationComment"]));
         Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM employees WHERE employeecode = @e AND resignationcode = @reason AND resignationpostingdate IS NOT NULL", new { e, reason }));
-        var row = Assert.Single((await Send(HttpMethod.Post, $"{Resignations}/GetEmployeeResignationSearch", new { srchEmployeeCode = e }))["items"].AsArray());
+        var row = Assert.Single((await hr.Send(HttpMethod.Post, $"{Resignations}/GetEmployeeResignationSearch", new { srchEmployeeCode = e }))["items"].AsArray());
         Assert.Equal(("Personal", "2025-06-30", "moving"), ((string)row["resignationName"], (string)row["resignationDate"], (string)row["resignationComment"]));
 
-        await Send(HttpMethod.Delete, $"{Resignations}/{e}");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Resignations}/{e}");
+        await hr.Send(HttpMethod.Delete, $"{Resignations}/{e}");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Resignations}/{e}");
         Assert.Equal(1, hr.Scalar<int>("SELECT count(*) FROM employees WHERE employeecode = @e AND resignationcode IS NULL AND resignationdate IS NULL AND hirable IS NULL AND resignationcomment IS NULL", new { e }));
     }
 
@@ -73,31 +70,15 @@ public class HealthIDCardAndResignationApiTests(HRFixture hr)
         int callers = hr.NewEmployee(), linked = hr.NewEmployee(user: 2), created = hr.NewEmployee();
         hr.Sql("DELETE FROM securityuseremployee WHERE employeecode = @created; UPDATE employees SET createdby = 2 WHERE employeecode = @created", new { created });
         foreach (var e in new[] { callers, linked, created })
-            await Send(HttpMethod.Post, Resignations, new { employeeCode = e, resignationCode = reason, resignationDate = "2025-01-01" });
+            await hr.Send(HttpMethod.Post, Resignations, new { employeeCode = e, resignationCode = reason, resignationDate = "2025-01-01" });
 
-        var seen = (await Send(HttpMethod.Post, $"{Resignations}/GetEmployeeResignationSearch", new { srchUserId = 1 }, user: 2))["items"].AsArray()
+        var seen = (await hr.Send(HttpMethod.Post, $"{Resignations}/GetEmployeeResignationSearch", new { srchUserId = 1 }, user: 2))["items"].AsArray()
             .Select(r => (int)r["employeeCode"]).Where(e => e == callers || e == linked || e == created);
         Assert.Equal([linked, created], seen.Order());
 
-        await Fails(ValidatorRes.EmployeeNotFoundMsg, HttpMethod.Post, Resignations, new { employeeCode = 999999, resignationCode = reason });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Resignations}/{hr.NewEmployee()}");
+        await hr.Fails(ValidatorRes.EmployeeNotFoundMsg, HttpMethod.Post, Resignations, new { employeeCode = 999999, resignationCode = reason });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, $"{Resignations}/{hr.NewEmployee()}");
     }
 
     private int Reason() => hr.Scalar<int>("INSERT INTO resignationreason (name, arabic_name) VALUES ('Personal', 'Personal') RETURNING resignationcode");
-
-    private async Task<JsonNode> Send(HttpMethod method, string url, object body = null, int user = 1)
-    {
-        using var request = new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) };
-        if (user != 1) request.Headers.Add("UserId", user.ToString());
-        using var response = await hr.Client.SendAsync(request);
-        var text = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, text);
-        return JsonNode.Parse(text);
-    }
-
-    private async Task Fails(string message, HttpMethod method, string url, object body = null)
-    {
-        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
-        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
-    }
 }

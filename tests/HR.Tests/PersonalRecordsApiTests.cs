@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using BLL.HR._IAppServices.Personal;
 using Models.HR.Resource;
@@ -20,17 +18,17 @@ public class PersonalRecordsApiTests(HRFixture hr)
         var tag = $"Marital{hr.Unique()}";
         var e = hr.NewEmployee(tag);
         var serial = NextSerial();
-        await Send(HttpMethod.Post, Changes, new { employeeCode = e, oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial });
-        await Send(HttpMethod.Post, Changes, new { employeeCode = hr.NewEmployee(), oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial = NextSerial() });
-        Assert.Equal(married, (int)await Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
+        await hr.Send(HttpMethod.Post, Changes, new { employeeCode = e, oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial });
+        await hr.Send(HttpMethod.Post, Changes, new { employeeCode = hr.NewEmployee(), oldStatus = single, newStatus = married, effectDate = "2025-03-01", serial = NextSerial() });
+        Assert.Equal(married, (int)await hr.Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
 
-        var code = (int)Assert.Single((await Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray())["changeMaritalStatusCode"];
-        await Send(HttpMethod.Put, Changes, new { changeMaritalStatusCode = code, employeeCode = e, oldStatus = single, newStatus = widowed, effectDate = "2025-03-02", serial });
-        var read = await Send(HttpMethod.Get, $"{Changes}/{code}");
+        var code = (int)Assert.Single((await hr.Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray())["changeMaritalStatusCode"];
+        await hr.Send(HttpMethod.Put, Changes, new { changeMaritalStatusCode = code, employeeCode = e, oldStatus = single, newStatus = widowed, effectDate = "2025-03-02", serial });
+        var read = await hr.Send(HttpMethod.Get, $"{Changes}/{code}");
         Assert.Equal((widowed, serial, "2025-03-02T00:00:00", 1), ((int)read["newStatus"], (int)read["serial"], (string)read["effectDate"], (int)read["audit"]["modifiedBy"]));
-        var row = Assert.Single((await Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray());
+        var row = Assert.Single((await hr.Send(HttpMethod.Post, $"{Changes}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = tag }))["items"].AsArray());
         Assert.Equal((code, serial, "Single", "Widowed"), ((int)row["changeMaritalStatusCode"], (int)row["serial"], (string)row["oldStatusName"], (string)row["newStatusName"]));
-        Assert.Equal(widowed, (int)await Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
+        Assert.Equal(widowed, (int)await hr.Send(HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/{e}"));
     }
 
     [Fact]
@@ -38,9 +36,9 @@ public class PersonalRecordsApiTests(HRFixture hr)
     {
         int e = hr.NewEmployee(), serial = NextSerial();
         object Change() => new { employeeCode = e, oldStatus = Status("A"), newStatus = Status("B"), effectDate = "2025-01-01", serial };
-        await Send(HttpMethod.Post, Changes, Change());
+        await hr.Send(HttpMethod.Post, Changes, Change());
         Assert.Equal(serial + 1, NextSerial());
-        await Fails(string.Format(HRCommonRes.SerialEnteredUsedBeforeLabel, serial), HttpMethod.Post, Changes, Change());
+        await hr.Fails(string.Format(HRCommonRes.SerialEnteredUsedBeforeLabel, serial), HttpMethod.Post, Changes, Change());
     }
 
     [Fact]
@@ -65,13 +63,13 @@ public class PersonalRecordsApiTests(HRFixture hr)
     public async Task UnknownIdsAnswer400WithTheNotExistdataText()
     {
         var e = hr.NewEmployee();
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/999999");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/999999");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, Changes, new { changeMaritalStatusCode = 999999, employeeCode = e, oldStatus = Status("A"), newStatus = Status("B"), effectDate = "2025-01-01", serial = 1 });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/LaporOfficeReceipt", new { workCubeCode = 999999, employeeCode = e, cubeIssuePlace = "x", cubeIssueNumber = "x" });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/MilitaryData", new { militaryDataCode = 999999, employeeCode = e, district = "x", certificationNumber = "x" });
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/LaporOfficeReceipt/999999");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/MilitaryData/999999");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/999999");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{Changes}/GetEmployeeMaritalStatus/999999");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Put, Changes, new { changeMaritalStatusCode = 999999, employeeCode = e, oldStatus = Status("A"), newStatus = Status("B"), effectDate = "2025-01-01", serial = 1 });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/LaporOfficeReceipt", new { workCubeCode = 999999, employeeCode = e, cubeIssuePlace = "x", cubeIssueNumber = "x" });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Put, "api/MilitaryData", new { militaryDataCode = 999999, employeeCode = e, district = "x", certificationNumber = "x" });
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/LaporOfficeReceipt/999999");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Delete, "api/MilitaryData/999999");
     }
 
     /// <summary>
@@ -82,17 +80,17 @@ public class PersonalRecordsApiTests(HRFixture hr)
     {
         var name = $"Record{hr.Unique()}";
         var e = hr.NewEmployee(name);
-        await Send(HttpMethod.Post, api, record(0, hr.NewEmployee()));
-        await Send(HttpMethod.Post, api, record(0, e));
-        var code = (int)Assert.Single((await Send(HttpMethod.Post, $"{api}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = name }))["items"].AsArray())[key];
-        Assert.Equal("Cairo", (string)(await Send(HttpMethod.Get, $"{api}/{code}"))[field]);
-        await Send(HttpMethod.Put, api, record(code, e));
-        var read = await Send(HttpMethod.Get, $"{api}/{code}");
+        await hr.Send(HttpMethod.Post, api, record(0, hr.NewEmployee()));
+        await hr.Send(HttpMethod.Post, api, record(0, e));
+        var code = (int)Assert.Single((await hr.Send(HttpMethod.Post, $"{api}/GetAllSearch", new { isQuickSearch = true, srchQuickSearch = name }))["items"].AsArray())[key];
+        Assert.Equal("Cairo", (string)(await hr.Send(HttpMethod.Get, $"{api}/{code}"))[field]);
+        await hr.Send(HttpMethod.Put, api, record(code, e));
+        var read = await hr.Send(HttpMethod.Get, $"{api}/{code}");
         Assert.Equal(("Giza", 1, 1), ((string)read[field], (int)read["audit"]["createdBy"], (int)read["audit"]["modifiedBy"]));
-        var row = Assert.Single((await Send(HttpMethod.Post, $"{api}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray());
+        var row = Assert.Single((await hr.Send(HttpMethod.Post, $"{api}/GetAllSearch", new { srchEmployeeCode = e }))["items"].AsArray());
         Assert.Equal(code, (int)row[key]);
-        await Send(HttpMethod.Delete, $"{api}/{code}");
-        await Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{api}/{code}");
+        await hr.Send(HttpMethod.Delete, $"{api}/{code}");
+        await hr.Fails(HRCommonRes.NotExistdata, HttpMethod.Get, $"{api}/{code}");
         return row;
     }
 
@@ -102,19 +100,5 @@ public class PersonalRecordsApiTests(HRFixture hr)
     {
         var service = hr.Service<IChangeMaritalStatusAppService>(out var scope);
         using (scope) return service.GetNextSerial();
-    }
-
-    private async Task<JsonNode> Send(HttpMethod method, string url, object body = null)
-    {
-        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
-        var text = await response.Content.ReadAsStringAsync();
-        Assert.True(response.IsSuccessStatusCode, text);
-        return JsonNode.Parse(text);
-    }
-
-    private async Task Fails(string message, HttpMethod method, string url, object body = null)
-    {
-        using var response = await hr.Client.SendAsync(new HttpRequestMessage(method, url) { Content = body == null ? null : JsonContent.Create(body) });
-        Assert.Equal((HttpStatusCode.BadRequest, message), (response.StatusCode, await response.Content.ReadAsStringAsync()));
     }
 }
