@@ -3,7 +3,7 @@
 # creates the role and database that appsettings.json names, and applies standin.sql.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
-settings="$here/../../002_APIHRControllers/appsettings.json"
+settings="$here/../../API.HR/appsettings.json"
 conn=$(grep -o '"Branch": *"[^"]*"' "$settings")
 field() { printf '%s' "$conn" | grep -o "$1=[^;\"]*" | cut -d= -f2; }
 db=$(field Database); user=$(field Username); pass=$(field Password); port=$(field Port)

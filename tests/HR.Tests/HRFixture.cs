@@ -25,7 +25,7 @@ public sealed class HRFixture : IDisposable
         AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
         var root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "HR.sln"))) root = Path.GetDirectoryName(root)!;
-        var settings = JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "002_APIHRControllers", "appsettings.json")));
+        var settings = JsonDocument.Parse(File.ReadAllText(Path.Combine(root, "API.HR", "appsettings.json")));
         ConnectionString = Environment.GetEnvironmentVariable("ConnectionStrings__Branch")
             ?? settings.RootElement.GetProperty("ConnectionStrings").GetProperty("Branch").GetString()!;
         Sql("DROP SCHEMA IF EXISTS dbo CASCADE;" + File.ReadAllText(Path.Combine(root, "stubs", "postgres", "standin.sql")));
