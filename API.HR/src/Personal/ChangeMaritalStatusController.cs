@@ -65,7 +65,7 @@ namespace API.HR.Controllers.Personal
             try
             {
                 _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
-                int idAdd = _appService.Save(dto);
+                _appService.Save(dto);
 
                 return GetOk(HttpStatusCode.OK);
             }
@@ -84,7 +84,7 @@ namespace API.HR.Controllers.Personal
             try
             {
                 _appService.LogData = LogData.CreateLogData(IPAddress, ActionBy, MenuCode, WinUserName, IsAuditingDataEnabled);
-                int idUpdate = _appService.Save(dto);
+                _appService.Save(dto);
                 return GetOk(HttpStatusCode.OK);
             }
             catch (Exception ex)
