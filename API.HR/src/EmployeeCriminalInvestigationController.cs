@@ -31,7 +31,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
-        [DALTATOPermissionAction(4402)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationView)]
         public async Task<IActionResult> GetEmployeeCriminalInvestigation()
         {
             // Only the catch awaits anything; GetAll is called directly and its result is passed
@@ -48,7 +48,7 @@ namespace API.HR.Controllers
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4404)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationEdit)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -63,7 +63,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPut("{id}")]
-        [DALTATOPermissionAction(4404, 4406)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationEdit, (int)HRPrivileges.EmployeeCriminalInvestigationSave)]
         public async Task<IActionResult> Put(int id, Models.HR.EmployeeCriminalInvestigationSaveDto value)
         {
             // Replaces whatever Audit came in the body with a Modify stamp from ActionBy and
@@ -85,7 +85,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4403, 4406)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationAdd, (int)HRPrivileges.EmployeeCriminalInvestigationSave)]
         public async Task<IActionResult> Post([FromBody] Models.HR.EmployeeCriminalInvestigationSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -103,7 +103,7 @@ namespace API.HR.Controllers
         }
 
         [HttpDelete("{id}")]
-        [DALTATOPermissionAction(4404)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationEdit)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -122,7 +122,7 @@ namespace API.HR.Controllers
 
         [HttpPost]
         [Route("GetEmployeeCriminalInvestigationSearch")]
-        [DALTATOPermissionAction(4402)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeCriminalInvestigationView)]
         public async Task<IActionResult> GetEmployeeCriminalInvestigationSearch(Models.HR.EmployeeCriminalInvestigationSearchDto search)
         {
             try

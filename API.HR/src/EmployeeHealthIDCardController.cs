@@ -30,7 +30,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
-        [DALTATOPermissionAction(4388)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardView)]
         public async Task<IActionResult> GetEmployeeHealthIDCard()
         {
             // Any exception thrown by the service is caught here, and DALTATOException.GetException
@@ -47,7 +47,7 @@ namespace API.HR.Controllers
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4390)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardEdit)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -62,7 +62,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPut("{id}")]
-        [DALTATOPermissionAction(4390, 4392)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardEdit, (int)HRPrivileges.EmployeeHealthIDCardSave)]
         public async Task<IActionResult> Put(int id, Models.HR.EmployeeHealthIDCardSaveDto value)
         {
             // Any Audit value sent in the body is discarded; a Modify stamp is built from ActionBy
@@ -85,7 +85,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4389, 4392)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardAdd, (int)HRPrivileges.EmployeeHealthIDCardSave)]
         public async Task<IActionResult> Post([FromBody] Models.HR.EmployeeHealthIDCardSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -103,7 +103,7 @@ namespace API.HR.Controllers
         }
 
         [HttpDelete("{id}")]
-        [DALTATOPermissionAction(4390)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardEdit)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -121,7 +121,7 @@ namespace API.HR.Controllers
 
         [HttpPost]
         [Route("GetEmployeeHealthIDCardSearch")]
-        [DALTATOPermissionAction(4388)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeHealthIDCardView)]
         public async Task<IActionResult> GetEmployeeHealthIDCardSearch(Models.HR.EmployeeHealthIDCardSearchDto search)
         {
             try

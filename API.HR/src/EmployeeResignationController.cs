@@ -78,7 +78,7 @@ namespace API.HR.Controllers
             }
         }
 
-        [DALTATOPermissionAction(4328)]
+        [DALTATOPermissionAction((int)HRPrivileges.EmployeeResignationView)]
         [HttpPost("GetEmployeeResignationSearch")]
         public async Task<IActionResult> GetEmployeeResignationSearch(EmployeeResignationSearcDto search)
         {

@@ -30,7 +30,7 @@ namespace API.HR.Controllers
             _appService = appService;
         }
         [HttpGet]
-        [DALTATOPermissionAction(4358)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardView)]
         public async Task<IActionResult> GetHealthCard()
         {
             // The try covers only the service call; DALTATOException.GetException turns any exception
@@ -47,7 +47,7 @@ namespace API.HR.Controllers
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4360)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardEdit)]
         public async Task<IActionResult> Get(int id)
         {
             try
@@ -62,7 +62,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPut("{id}")]
-        [DALTATOPermissionAction(4360, 4362)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardEdit, (int)HRPrivileges.HealthCardSave)]
         public async Task<IActionResult> Put(int id, Models.HR.HealthCardSaveDto value)
         {
             // Overwrites the body's Audit with a Modify stamp taken from ActionBy and ActionDate.
@@ -83,7 +83,7 @@ namespace API.HR.Controllers
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4359, 4362)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardAdd, (int)HRPrivileges.HealthCardSave)]
         public async Task<IActionResult> Post([FromBody] Models.HR.HealthCardSaveDto value)
         {
             value.Audit = SharedKernel.Global.Dto.CreateModifyDto.CreateFactory(ActionBy, ActionDate, SharedKernel.Global.FillOptions.Create);
@@ -101,7 +101,7 @@ namespace API.HR.Controllers
         }
 
         [HttpDelete("{id}")]
-        [DALTATOPermissionAction(4360)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardEdit)]
         public async Task<IActionResult> Delete(int id)
         {
             try
@@ -119,7 +119,7 @@ namespace API.HR.Controllers
 
         [HttpPost]
         [Route("GetHealthCardSearch")]
-        [DALTATOPermissionAction(4358)]
+        [DALTATOPermissionAction((int)HRPrivileges.HealthCardView)]
         public async Task<IActionResult> GetHealthCardSearch(Models.HR.HealthCardSearchDto search)
         {
             try

@@ -27,7 +27,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost("GetAllSearch")]
-        [DALTATOPermissionAction(4364)]
+        [DALTATOPermissionAction((int)HRPrivileges.ChangeMaritalStatusView)]
         public async Task<IActionResult> GetAll(ChangeMaritalStatusSearchDto search)
         {
             try
@@ -42,7 +42,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4364)]
+        [DALTATOPermissionAction((int)HRPrivileges.ChangeMaritalStatusView)]
         public async Task<IActionResult> GetById(int id)
         {
             try
@@ -57,7 +57,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4365, 4368)]
+        [DALTATOPermissionAction((int)HRPrivileges.ChangeMaritalStatusAdd, (int)HRPrivileges.ChangeMaritalStatusSave)]
         public async Task<IActionResult> Post(ChangeMaritalStatusSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate);
@@ -76,7 +76,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPut]
-        [DALTATOPermissionAction(4366, 4368)]
+        [DALTATOPermissionAction((int)HRPrivileges.ChangeMaritalStatusEdit, (int)HRPrivileges.ChangeMaritalStatusSave)]
         public async Task<IActionResult> Put(ChangeMaritalStatusSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.Modify);

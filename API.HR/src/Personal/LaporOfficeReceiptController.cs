@@ -27,7 +27,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost("GetAllSearch")]
-        [DALTATOPermissionAction(4382)]
+        [DALTATOPermissionAction((int)HRPrivileges.LaporOfficeReceiptView)]
         public async Task<IActionResult> GetAll(WorkCubeSearchDto search)
         {
             try
@@ -42,7 +42,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4382)]
+        [DALTATOPermissionAction((int)HRPrivileges.LaporOfficeReceiptView)]
         public async Task<IActionResult> GetById(int id)
         {
             try
@@ -57,7 +57,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4383, 4386)]
+        [DALTATOPermissionAction((int)HRPrivileges.LaporOfficeReceiptAdd, (int)HRPrivileges.LaporOfficeReceiptSave)]
         public async Task<IActionResult> Post(WorkCubeSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate);
@@ -76,7 +76,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPut]
-        [DALTATOPermissionAction(4384, 4386)]
+        [DALTATOPermissionAction((int)HRPrivileges.LaporOfficeReceiptEdit, (int)HRPrivileges.LaporOfficeReceiptSave)]
         public async Task<IActionResult> Put(WorkCubeSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.Modify);
@@ -94,7 +94,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpDelete("{id}")]
-        [DALTATOPermissionAction(4385)]
+        [DALTATOPermissionAction((int)HRPrivileges.LaporOfficeReceiptDelete)]
         public async Task<IActionResult> Delete(int id)
         {
             try

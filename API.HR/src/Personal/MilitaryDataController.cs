@@ -27,7 +27,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost("GetAllSearch")]
-        [DALTATOPermissionAction(4396)]
+        [DALTATOPermissionAction((int)HRPrivileges.MilitaryDataView)]
         public async Task<IActionResult> GetAll(MilitaryDataSearchDto search)
         {
             try
@@ -42,7 +42,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpGet("{id}")]
-        [DALTATOPermissionAction(4396)]
+        [DALTATOPermissionAction((int)HRPrivileges.MilitaryDataView)]
         public async Task<IActionResult> GetById(int id)
         {
             try
@@ -57,7 +57,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPost]
-        [DALTATOPermissionAction(4397, 4400)]
+        [DALTATOPermissionAction((int)HRPrivileges.MilitaryDataAdd, (int)HRPrivileges.MilitaryDataSave)]
         public async Task<IActionResult> Post(MilitaryDataSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate);
@@ -76,7 +76,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpPut]
-        [DALTATOPermissionAction(4398, 4400)]
+        [DALTATOPermissionAction((int)HRPrivileges.MilitaryDataEdit, (int)HRPrivileges.MilitaryDataSave)]
         public async Task<IActionResult> Put(MilitaryDataSaveDto dto)
         {
             dto.Audit = CreateModifyDto.CreateFactory(ActionBy, ActionDate, FillOptions.Modify);
@@ -94,7 +94,7 @@ namespace API.HR.Controllers.Personal
         }
 
         [HttpDelete("{id}")]
-        [DALTATOPermissionAction(4399)]
+        [DALTATOPermissionAction((int)HRPrivileges.MilitaryDataDelete)]
         public async Task<IActionResult> Delete(int id)
         {
             try
