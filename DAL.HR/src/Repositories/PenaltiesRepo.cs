@@ -61,12 +61,12 @@ namespace DAL.HR.Repositories
         /// </summary>
         public void Edit(Entities.Penalties entity)
         {
-            var itemToDelete = _context.Penalties.FirstOrDefault(e => e.EmployeePenaltyCode == entity.EmployeePenaltyCode);
-            _context.Entry(itemToDelete).Reference(p => p.AuditNavigation).Load();
-            entity.AuditNavigation.CreatedBy = itemToDelete.AuditNavigation.CreatedBy;
-            entity.AuditNavigation.CreationDate = itemToDelete.AuditNavigation.CreationDate;
-            _context.Entry(itemToDelete).CurrentValues.SetValues(entity);
-            _context.Entry(itemToDelete.AuditNavigation).CurrentValues.SetValues(entity.AuditNavigation);
+            var dbEntity = _context.Penalties.FirstOrDefault(e => e.EmployeePenaltyCode == entity.EmployeePenaltyCode);
+            _context.Entry(dbEntity).Reference(p => p.AuditNavigation).Load();
+            entity.AuditNavigation.CreatedBy = dbEntity.AuditNavigation.CreatedBy;
+            entity.AuditNavigation.CreationDate = dbEntity.AuditNavigation.CreationDate;
+            _context.Entry(dbEntity).CurrentValues.SetValues(entity);
+            _context.Entry(dbEntity.AuditNavigation).CurrentValues.SetValues(entity.AuditNavigation);
         }
         public List<Entities.Penalties> GetAll()
         {
