@@ -123,8 +123,6 @@ namespace DAL.HR.Repositories
                         lstEntities = lstEntities.Where(p => !p.ExpirationDate.HasValue || p.ExpirationDate.Value.Date >= today);
                     }
                 }
-
-                lstEntities.AsQueryable();
             }
             else if (search.IsQuickSearch)
             {
