@@ -108,14 +108,14 @@ namespace DAL.HR.Repositories
         /// </summary>
         public async Task<int> ReadMessageAsync(int chatRoomMessageCode, DateTime actionDate)
         {
-            var q = await _context.ChatRoomMessages.FirstOrDefaultAsync(p => p.ChatRoomMessageCode == chatRoomMessageCode);
+            var message = await _context.ChatRoomMessages.FirstOrDefaultAsync(p => p.ChatRoomMessageCode == chatRoomMessageCode);
 
-            if (q == null)
+            if (message == null)
                 return 0;
 
-            q.ReadAt = actionDate;
-            _context.ChatRoomMessages.Attach(q);
-            _context.Entry(q).Property(x => x.ReadAt).IsModified = true;
+            message.ReadAt = actionDate;
+            _context.ChatRoomMessages.Attach(message);
+            _context.Entry(message).Property(x => x.ReadAt).IsModified = true;
             return 1;
         }
     }
