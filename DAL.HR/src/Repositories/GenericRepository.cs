@@ -57,7 +57,7 @@ namespace DAL.HR.Repositories
 
             // AsEnumerable loads the whole table and filters in memory. The property value must
             // unbox to exactly TId, or the cast throws.
-            var entities = context.Set<T>().AsEnumerable()
+            return context.Set<T>().AsEnumerable()
                             .Where(e =>
                             {
                                 var propValue = propertyInfo.GetValue(e);
@@ -66,7 +66,6 @@ namespace DAL.HR.Repositories
                                 return idArray.Contains((TId)propValue);
                             })
                             .ToList();
-            return entities;
         }
 
         public void Remove(T entity)

@@ -62,8 +62,7 @@ namespace DAL.HR.Repositories
             // The serials are loaded into memory and the next serial is one more than the value
             // the helper returns. For example, if the helper returns 7, the result is 8.
             List<double> lst = _context.Promotions.AsNoTracking().Select(p => p.Serial).ToList();
-            double result = HelperFunctions.GetMaxOfCollection(lst) + 1;
-            return result;
+            return HelperFunctions.GetMaxOfCollection(lst) + 1;
         }
 
         public void Add(Promotion entity)
@@ -186,14 +185,12 @@ namespace DAL.HR.Repositories
 
         public List<Promotion> GetAll()
         {
-            var entity = _context.Promotions.AsNoTracking().ToList();
-            return entity;
+            return _context.Promotions.AsNoTracking().ToList();
         }
 
         public IQueryable<Promotion> GetAsQueryable()
         {
-            var entity = _context.Promotions.AsNoTracking().AsQueryable();
-            return entity;
+            return _context.Promotions.AsNoTracking().AsQueryable();
         }
 
         /// <summary>
@@ -202,14 +199,12 @@ namespace DAL.HR.Repositories
         /// </summary>
         public IQueryable<Promotion> FindBy(System.Linq.Expressions.Expression<Func<Promotion, bool>> predicate)
         {
-            var entities = _context.Promotions.Where(predicate);
-            return entities;
+            return _context.Promotions.Where(predicate);
         }
 
         public Promotion GetById(int id)
         {
-            var entity = _context.Promotions.AsNoTracking().FirstOrDefault(p => p.PromotionCode == id);
-            return entity;
+            return _context.Promotions.AsNoTracking().FirstOrDefault(p => p.PromotionCode == id);
         }
 
         public IQueryable<Promotion> SearchPromotions(SearchPromotionModel search)
@@ -317,8 +312,7 @@ namespace DAL.HR.Repositories
         /// </summary>
         public IQueryable<SalaryDetailOld> GetSalaryDetailOlds(int promotionCode)
         {
-            IQueryable<SalaryDetailOld> lst = _context.SalaryDetailsOld.AsNoTracking().Where(p => p.PromotionCode == promotionCode);
-            return lst;
+            return _context.SalaryDetailsOld.AsNoTracking().Where(p => p.PromotionCode == promotionCode);
         }
 
         /// <summary>
