@@ -625,7 +625,7 @@ namespace DAL.HR.IRepositories
         /// The result is nullable, so callers must handle null before using it as a date.
         /// </summary>
         DateTime? GetLastClosingDate(int? year = null);
-        bool CheckEmployeePrivilageRequest(int securityUserCode, List<int> emplpyeeCodeLst, string country, int isActive = 1);
+        bool CheckEmployeePrivilageRequest(int securityUserCode, List<int> employeeCodeLst, string country, int isActive = 1);
     }
     /// <summary>
     /// GetAll and GetById use TPenalties, but the two queryable methods are fixed to

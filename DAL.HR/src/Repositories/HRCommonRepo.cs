@@ -111,20 +111,20 @@ namespace DAL.HR.Repositories
         /// True only when the user is linked to every listed employee, filtered by active state
         /// when isActive is 1.
         /// </summary>
-        public bool CheckEmployeePrivilageRequest(int securityUserCode, List<int> emplpyeeCodeLst, string country, int isActive = 1)
+        public bool CheckEmployeePrivilageRequest(int securityUserCode, List<int> employeeCodeLst, string country, int isActive = 1)
         {
             var userParameters = new Dictionary<string, object> { { "SecurityUserCode", securityUserCode } };
             int? currentEmployeeCode = DapperDataLayer.Query<int?>(ConnectionManager.BranchConnectionString, "SELECT EmployeeCode from SecurityUser where SecurityUserCode=@SecurityUserCode", userParameters).FirstOrDefault();
 
             // The user's own employee code is dropped first, so asking only about oneself returns
             // true.
-            emplpyeeCodeLst = emplpyeeCodeLst.Where(x => !(x == currentEmployeeCode)).ToList();
-            if (emplpyeeCodeLst.Count == 0)
+            employeeCodeLst = employeeCodeLst.Where(x => !(x == currentEmployeeCode)).ToList();
+            if (employeeCodeLst.Count == 0)
             {
                 return true;
             }
             // Codes go in as one parameter and are split in SQL, e.g. [5, 9] becomes "5,9".
-            var listJoined = string.Join(",", emplpyeeCodeLst);
+            var listJoined = string.Join(",", employeeCodeLst);
 
             var parameters = new Dictionary<string, object>
             {
@@ -166,7 +166,7 @@ namespace DAL.HR.Repositories
                DapperDataLayer.Query<int>(ConnectionManager.BranchConnectionString, strSQL.ToString(), parameters)
                    .FirstOrDefault();
 
-            if (totalCount == emplpyeeCodeLst.Count())
+            if (totalCount == employeeCodeLst.Count())
                 return true;
             else return false;
         }
