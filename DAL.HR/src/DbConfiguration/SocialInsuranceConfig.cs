@@ -68,9 +68,9 @@ public class SocialInsuranceConfig : IEntityTypeConfiguration<SocialInsurance>
 
         builder.Property(e => e.TerminatedFormNumber).HasMaxLength(_100_);
 
-        // SubscriberNumber is the one text column here marked explicitly optional, with a literal
+        // SubscriberNumber is the one text column here marked explicitly optional, with a
         // limit of 50.
-        builder.Property(e => e.SubscriberNumber).IsRequired(false).HasMaxLength(50);
+        builder.Property(e => e.SubscriberNumber).IsRequired(false).HasMaxLength(_50_);
 
         builder.Property(e => e.VariableCompanyShare).HasDefaultValue(0.0)
             .HasAnnotation("Relational:DefaultConstraintName", "DF_SocialInsurance_VariableCompanyShare");
