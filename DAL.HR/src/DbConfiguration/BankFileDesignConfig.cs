@@ -46,7 +46,6 @@ public class BankFileDesignConfig : IEntityTypeConfiguration<BankFileDesign>
         builder.Property(c => c.ShowFoundationsFilter).IsRequired(false).HasDefaultValueSql(PropertiesDefaultValueSQL._0_);
         builder.Property(c => c.ShowMainAddedFilter).IsRequired(false).HasDefaultValueSql(PropertiesDefaultValueSQL._0_);
         builder.Property(c => c.AddGosiToIncomeAndDeduction).IsRequired(false).HasDefaultValueSql(PropertiesDefaultValueSQL._0_);
-        builder.Property(c => c.AddGosiToIncomeAndDeduction).IsRequired(false).HasDefaultValueSql(PropertiesDefaultValueSQL._0_);
 
         // As in the bank mapping, repeated OwnsOne calls build one Audit type stored in this
         // table.
