@@ -93,8 +93,8 @@ namespace BLL.HR.AppServices
         {
             _unitOfWork.LogData = LogData;
             // An unknown id throws here, before anything is staged, so Commit is never reached.
-            var Insurerupintee = _unitOfWork.InsurerRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
-            _unitOfWork.InsurerRepository.Remove(Insurerupintee);
+            var insurer = _unitOfWork.InsurerRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
+            _unitOfWork.InsurerRepository.Remove(insurer);
             return _unitOfWork.Commit();
         }
 

@@ -85,8 +85,8 @@ namespace BLL.HR.AppServices
         {
             _unitOfWork.LogData = LogData;
             // A failed lookup throws here, so no removal is staged and Commit is skipped.
-            var Investigationupintee = _unitOfWork.InvestigationRelatedTypesRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
-            _unitOfWork.InvestigationRelatedTypesRepository.Remove(Investigationupintee);
+            var investigationRelatedType = _unitOfWork.InvestigationRelatedTypesRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
+            _unitOfWork.InvestigationRelatedTypesRepository.Remove(investigationRelatedType);
             return _unitOfWork.Commit();
         }
 

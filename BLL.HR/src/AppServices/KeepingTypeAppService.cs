@@ -84,8 +84,8 @@ namespace BLL.HR.AppServices
         {
             _unitOfWork.LogData = LogData;
             // Throws before staging when the id matches nothing.
-            var Keepingtypeupintee = _unitOfWork.KeepingTypeRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
-            _unitOfWork.KeepingTypeRepository.Remove(Keepingtypeupintee);
+            var keepingType = _unitOfWork.KeepingTypeRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
+            _unitOfWork.KeepingTypeRepository.Remove(keepingType);
             return _unitOfWork.Commit();
         }
 

@@ -86,8 +86,8 @@ namespace BLL.HR.AppServices
         {
             _unitOfWork.LogData = LogData;
             // An unknown id throws before any removal is staged.
-            var Medicaltypeupintee = _unitOfWork.MedicalTypeRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
-            _unitOfWork.MedicalTypeRepository.Remove(Medicaltypeupintee);
+            var medicalType = _unitOfWork.MedicalTypeRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
+            _unitOfWork.MedicalTypeRepository.Remove(medicalType);
             return _unitOfWork.Commit();
         }
 

@@ -84,8 +84,8 @@ namespace BLL.HR.AppServices
         {
             _unitOfWork.LogData = LogData;
             // An unknown id throws before anything is staged.
-            var Militaryupintee = _unitOfWork.MilitaryRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
-            _unitOfWork.MilitaryRepository.Remove(Militaryupintee);
+            var military = _unitOfWork.MilitaryRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
+            _unitOfWork.MilitaryRepository.Remove(military);
             return _unitOfWork.Commit();
         }
 
