@@ -41,18 +41,18 @@ namespace BLL.HR.AppServices
 
         public DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.SubContractGroupsGridDto>GetAllSearch(SharedKernel.Global.Dto.QuickSearchDto search)
         {
-            var querrableData = _unitOfWork.ContractGroupRepository.GetAllQueryable();
+            var queryableData = _unitOfWork.ContractGroupRepository.GetAllQueryable();
 
             // The filter applies only when quick search is switched on and the text is non-empty;
             // otherwise the whole set is paged unfiltered.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
             {
-                querrableData = querrableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
+                queryableData = queryableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                                            p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                                             || p.Name.Contains(search.SrchQuickSearch)).AsQueryable();
             }
 
-            var res = querrableData.ToPagingResult(search.PagingRequest);
+            var res = queryableData.ToPagingResult(search.PagingRequest);
 
             return _mapper.Map<DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.SubContractGroupsGridDto>>(res);
 

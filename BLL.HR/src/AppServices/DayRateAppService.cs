@@ -32,18 +32,18 @@ namespace BLL.HR.AppServices
 
 		public PagingResult<Models.HR.DayRateGridDto> GetAllSearch(SharedKernel.Global.Dto.QuickSearchDto search)
 		{
-			var querrableData = _unitOfWork.DayRateRepository.GetAllQueryable();
+			var queryableData = _unitOfWork.DayRateRepository.GetAllQueryable();
 
 			// The quick search matches the Arabic, English or Russian name.
 			if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
 			{
-				querrableData = querrableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
+				queryableData = queryableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
 										   p => p.Arabic_Name.Contains(search.SrchQuickSearch)
 											|| p.Name.Contains(search.SrchQuickSearch)
 											|| p.RussianName.Contains(search.SrchQuickSearch)).AsQueryable();
 			}
 
-			var res = querrableData.ToPagingResult(search.PagingRequest);
+			var res = queryableData.ToPagingResult(search.PagingRequest);
 
 			return _mapper.Map<PagingResult<Models.HR.DayRateGridDto>>(res);
 		}

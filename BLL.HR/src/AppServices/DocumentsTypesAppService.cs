@@ -38,18 +38,18 @@ namespace BLL.HR.AppServices
 
         public DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.DocumentsTypesGridDto>GetAllSearch(SharedKernel.Global.Dto.QuickSearchDto search)
         {
-            var querrableData = _unitOfWork.DocumentsTypesRepository.GetAllQueryable();
+            var queryableData = _unitOfWork.DocumentsTypesRepository.GetAllQueryable();
 
             // The name filter runs only when quick search is on and the text is non-empty;
             // otherwise every row is paged.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
             {
-                querrableData = querrableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
+                queryableData = queryableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                                            p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                                             || p.Name.Contains(search.SrchQuickSearch)).AsQueryable();
             }
 
-            var res = querrableData.ToPagingResult(search.PagingRequest);
+            var res = queryableData.ToPagingResult(search.PagingRequest);
 
             return _mapper.Map<DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.DocumentsTypesGridDto>>(res);
 

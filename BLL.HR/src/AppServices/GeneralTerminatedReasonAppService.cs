@@ -39,18 +39,18 @@ namespace BLL.HR.AppServices
 
         public DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.GeneralTerminatedReasonGridDto>GetAllSearch(SharedKernel.Global.Dto.QuickSearchDto search)
         {
-            var querrableData = _unitOfWork.GeneralTerminatedReasonRepository.GetAllQueryable();
+            var queryableData = _unitOfWork.GeneralTerminatedReasonRepository.GetAllQueryable();
 
             // The Arabic or English name filter applies only when quick search is on and the text
             // is non-empty.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
             {
-                querrableData = querrableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
+                queryableData = queryableData.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                                            p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                                             || p.Name.Contains(search.SrchQuickSearch)).AsQueryable();
             }
 
-            var res = querrableData.ToPagingResult(search.PagingRequest);
+            var res = queryableData.ToPagingResult(search.PagingRequest);
 
             return _mapper.Map<DALTATO.ExtensionMethods.Paging.PagingResult<Models.HR.GeneralTerminatedReasonGridDto>>(res);
 
