@@ -43,18 +43,18 @@ namespace BLL.HR.AppServices
 
         public PagingResult<BusDirectionsGridDto> GetAllSearch(QuickSearchDto search)
         {
-            var contractAsQueryable = _unitOfWork.BusDirectionsRepository.GetAllQueryable();
+            var busDirectionsAsQueryable = _unitOfWork.BusDirectionsRepository.GetAllQueryable();
 
             // Filters only when quick search is on and text is given: a row matches if either
             // Arabic_Name or Name contains the text. Otherwise the whole set is paged.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-                contractAsQueryable = contractAsQueryable.WhereIf(
+                busDirectionsAsQueryable = busDirectionsAsQueryable.WhereIf(
                     search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                         p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                         || p.Name.Contains(search.SrchQuickSearch))
                     .AsQueryable();
 
-            var result = contractAsQueryable.ToPagingResult(search.PagingRequest);
+            var result = busDirectionsAsQueryable.ToPagingResult(search.PagingRequest);
             return _mapper.Map<PagingResult<BusDirectionsGridDto>>(result);
         }
 

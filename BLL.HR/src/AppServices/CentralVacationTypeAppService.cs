@@ -43,18 +43,18 @@ namespace BLL.HR.AppServices
 
         public PagingResult<CentralVacationTypeGridDto> GetAllSearch(QuickSearchDto search)
         {
-            var contractAsQueryable = _unitOfWork.CentralVacationTypeRepository.GetAllQueryable();
+            var centralVacationTypeAsQueryable = _unitOfWork.CentralVacationTypeRepository.GetAllQueryable();
 
             // Matches rows whose Arabic_Name or Name contains the search text; with quick search
             // off or empty text, every row is paged.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-                contractAsQueryable = contractAsQueryable.WhereIf(
+                centralVacationTypeAsQueryable = centralVacationTypeAsQueryable.WhereIf(
                     search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                         p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                         || p.Name.Contains(search.SrchQuickSearch))
                     .AsQueryable();
 
-            var result = contractAsQueryable.ToPagingResult(search.PagingRequest);
+            var result = centralVacationTypeAsQueryable.ToPagingResult(search.PagingRequest);
             return _mapper.Map<PagingResult<CentralVacationTypeGridDto>>(result);
         }
 

@@ -45,18 +45,18 @@ namespace BLL.HR.AppServices
 
         public PagingResult<CitiesGridDto> GetAllSearch(QuickSearchDto search)
         {
-            var contractAsQueryable = _unitOfWork.CitiesRepository.GetAllQueryable();
+            var citiesAsQueryable = _unitOfWork.CitiesRepository.GetAllQueryable();
 
             // Quick search keeps cities whose Arabic_Name or Name contains the text; without it,
             // all cities are paged.
             if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-                contractAsQueryable = contractAsQueryable.WhereIf(
+                citiesAsQueryable = citiesAsQueryable.WhereIf(
                     search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch),
                         p => p.Arabic_Name.Contains(search.SrchQuickSearch)
                         || p.Name.Contains(search.SrchQuickSearch))
                     .AsQueryable();
 
-            var result = contractAsQueryable.ToPagingResult(search.PagingRequest);
+            var result = citiesAsQueryable.ToPagingResult(search.PagingRequest);
             return _mapper.Map<PagingResult<CitiesGridDto>>(result);
         }
 
