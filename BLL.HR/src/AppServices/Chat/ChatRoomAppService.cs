@@ -145,8 +145,8 @@ public class ChatRoomAppService : IChatRoomAppService
 
     public async Task ReadMessage(int chatRoomMessageCode, DateTime actionDate)
     {
-        int reult = await _unitOfWork.ChatRoomRepo.ReadMessageAsync(chatRoomMessageCode, actionDate);
-        if (reult == 0)
+        int result = await _unitOfWork.ChatRoomRepo.ReadMessageAsync(chatRoomMessageCode, actionDate);
+        if (result == 0)
         {
             throw new CustomException(HRCommonRes.MsgChatRoomNotExist);
         }
