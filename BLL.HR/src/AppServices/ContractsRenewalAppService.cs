@@ -309,7 +309,7 @@ namespace BLL.HR.AppServices
 
             // The connection is opened separately from the unit of work, so this read takes no
             // part in its commit.
-            using (SqlConnection conn = new SqlConnection(GetConectionByConfig()))
+            using (SqlConnection conn = new SqlConnection(GetConnectionByConfig()))
             {
                 conn.Open();
 
@@ -324,7 +324,7 @@ namespace BLL.HR.AppServices
         /// parses as false, and the payroll one otherwise. Convert.ToBoolean returns false for null
         /// and throws on text that is not a boolean.
         /// </summary>
-        string GetConectionByConfig()
+        string GetConnectionByConfig()
         {
             var readTimeAttandancePayRoll = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString("ReadTimeAttandancePayRoll")));
             if (readTimeAttandancePayRoll == false)

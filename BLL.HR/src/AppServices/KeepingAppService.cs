@@ -160,12 +160,12 @@ namespace BLL.HR.AppServices
         }
 
         /// <summary>
-        /// Opens its own SqlConnection on the database chosen by GetConectionByConfig and returns
+        /// Opens its own SqlConnection on the database chosen by GetConnectionByConfig and returns
         /// true when any Keeping row has the serial, which is sent as a parameter.
         /// </summary>
         public bool CheckSerialExist(int serial)
         {
-            using var connection = new SqlConnection(GetConectionByConfig());
+            using var connection = new SqlConnection(GetConnectionByConfig());
             connection.Open();
             string query = " SELECT CASE " +
                 " WHEN EXISTS (SELECT 1 FROM Keeping WHERE Serial = @Serial) THEN CAST(1 AS BIT) " +
@@ -214,7 +214,7 @@ namespace BLL.HR.AppServices
             return keepings;
         }
 
-        private string GetConectionByConfig()
+        private string GetConnectionByConfig()
         {
             bool isHaveRealTimeAttendancePayRoll = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(
                                Convert.ToString("ReadTimeAttandancePayRoll")));

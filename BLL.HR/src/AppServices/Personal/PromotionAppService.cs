@@ -310,7 +310,7 @@ namespace BLL.HR.AppServices.Personal
         /// </summary>
         public double GetNextSerial()
         {
-            using (SqlConnection conn = new(GetConectionByConfig()))
+            using (SqlConnection conn = new(GetConnectionByConfig()))
             {
                 // Open the connection
                 conn.Open();
@@ -324,7 +324,7 @@ namespace BLL.HR.AppServices.Personal
         /// The config value decides the source: true reads from the payroll connection, false from
         /// the branch connection.
         /// </summary>
-        private string GetConectionByConfig()
+        private string GetConnectionByConfig()
         {
             var readTimeAttendance = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo
                 .GetConfigParameterValueByKey(Convert.ToString("ReadTimeAttandancePayRoll")));
