@@ -81,7 +81,7 @@ namespace BLL.HR.AppServices
             // Grouping before ToDictionary keeps the first name when a lookup code repeats;
             // ToDictionary alone would throw on a duplicate key.
             var insuranceDict = insurables
-                .GroupBy(x => x.LookupCodeString.ToString())
+                .GroupBy(x => x.LookupCodeString)
                 .ToDictionary(g => g.Key, g => g.First().LookupName ?? string.Empty);
 
             var effectDict = systemEffects

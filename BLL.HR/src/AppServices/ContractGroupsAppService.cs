@@ -104,7 +104,7 @@ namespace BLL.HR.AppServices
             {
                 // On edit the mapped entity takes its key from the id argument, so a code sent in
                 // the model body is ignored.
-                data.SubContractGroupCode = (int)id.GetValueOrDefault();
+                data.SubContractGroupCode = id.GetValueOrDefault();
                 _unitOfWork.ContractGroupRepository.Edit(id.GetValueOrDefault(), data);
             }
 

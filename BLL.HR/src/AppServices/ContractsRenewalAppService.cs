@@ -326,7 +326,7 @@ namespace BLL.HR.AppServices
         /// </summary>
         string GetConnectionByConfig()
         {
-            var readTimeAttandancePayRoll = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString("ReadTimeAttandancePayRoll")));
+            var readTimeAttandancePayRoll = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey("ReadTimeAttandancePayRoll"));
             if (readTimeAttandancePayRoll == false)
                 return ApplicationContext.ConnectionManager.BranchConnectionString;
             else

@@ -110,7 +110,7 @@ namespace BLL.HR.AppServices
         {
             var cardMaster = _unitOfWork.EmployeeCriminalInvestigationRepository.GetById(id) ?? throw new CustomException(HRCommonRes.NotExistdata);
             var model = _mapper.Map<EmployeeCriminalInvestigationDto>(cardMaster);
-            model.OldValue = (int)cardMaster.EmployeeCode;
+            model.OldValue = cardMaster.EmployeeCode;
             return model;
         }
 

@@ -105,7 +105,7 @@ namespace BLL.HR.AppServices
             {
                 // The id argument overrides any code in the mapped model, so the edit always
                 // targets that entry.
-                data.GeneralTerminatedCode = (int)id.GetValueOrDefault();
+                data.GeneralTerminatedCode = id.GetValueOrDefault();
                 _unitOfWork.GeneralTerminatedReasonRepository.Edit(id.GetValueOrDefault(), data);
             }
 

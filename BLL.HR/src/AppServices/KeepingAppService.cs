@@ -217,7 +217,7 @@ namespace BLL.HR.AppServices
         private string GetConnectionByConfig()
         {
             bool isHaveRealTimeAttendancePayRoll = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(
-                               Convert.ToString("ReadTimeAttandancePayRoll")));
+                               "ReadTimeAttandancePayRoll"));
             // A true ReadTimeAttandancePayRoll setting selects the payroll connection string,
             // otherwise the branch one; a null setting reads as false.
             return isHaveRealTimeAttendancePayRoll ? ApplicationContext.ConnectionManager.PayrollConnectionString : ApplicationContext.ConnectionManager.BranchConnectionString;

@@ -45,7 +45,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
         var searchresult = _mapper.Map<DAL.HR.Model.SearchEmployeeModel>(search);
         var searchforSP = _unitOfWork.EmployeeRepo.GetEmployeeSearch(search);
         string root = string.Empty;
-        var IsArabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? true : false;
+        var IsArabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic;
         var result = searchforSP.Select(p => new EmployeeGridDto
         {
             EmployeeCode = p.EmployeeCode,
@@ -313,7 +313,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
         // created.
         var secUserEmployees = _unitOfWork.SecurityUserEmployeeRepo.GetAllAsQueryable().Where(p => p.SecurityUserCode == userCode).Select(p => p.EmployeeCode).ToHashSet();
 
-        var IsLocationManadatory = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString("LocationManadatory")));
+        var IsLocationManadatory = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey("LocationManadatory"));
 
         var HiredEmployees = _unitOfWork.EmployeeRepo.GetAllQueryable().Where(p => secUserEmployees.Contains(p.EmployeeCode) || p.Audit.CreatedBy == userCode);
 

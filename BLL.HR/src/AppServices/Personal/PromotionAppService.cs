@@ -327,7 +327,7 @@ namespace BLL.HR.AppServices.Personal
         private string GetConnectionByConfig()
         {
             var readTimeAttendance = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo
-                .GetConfigParameterValueByKey(Convert.ToString("ReadTimeAttandancePayRoll")));
+                .GetConfigParameterValueByKey("ReadTimeAttandancePayRoll"));
 
             return readTimeAttendance ? ApplicationContext.ConnectionManager.PayrollConnectionString : ApplicationContext.ConnectionManager.BranchConnectionString;
         }
