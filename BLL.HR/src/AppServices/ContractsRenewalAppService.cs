@@ -14,6 +14,7 @@ using Dapper;
 using Microsoft.EntityFrameworkCore;
 using Models.HR;
 using Models.HR.Resource;
+using SharedKernel.Global;
 using SharedKernel.Global.Dto;
 using SharedKernel.Global.Helper;
 using DALTATO.Dapper;
@@ -104,11 +105,11 @@ namespace BLL.HR.AppServices
             // names carry a leading space from their format string.
             var lstData = lstSearch.Select(p => new ContractsRenewalGridDto
             {
-                EmployeeCode =ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                EmployeeCode =ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format("{0}", p.EmployeeCodeNavigation.Arabic_Name) :
                 string.Format("{0}", p.EmployeeCodeNavigation.Name),
                 PositionCode =
-                p.EmployeeCodeNavigation.PositionCodeNavigation !=null ? (ApplicationContext.AppConfiguration.CurrentLanguage == 1 ? 
+                p.EmployeeCodeNavigation.PositionCodeNavigation !=null ? (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ? 
                 string.Format("{0}-{1}", p.EmployeeCodeNavigation.PositionCode, p.EmployeeCodeNavigation.PositionCodeNavigation.Arabic_Name) :
                 string.Format("{0}-{1}", p.EmployeeCodeNavigation.PositionCode, p.EmployeeCodeNavigation.PositionCodeNavigation.Name)) : string.Empty,
 
@@ -121,10 +122,10 @@ namespace BLL.HR.AppServices
                 ContractDateNew = HRCommonFunctions.FormatDate(p.ContractDateNew, p.ContractDateNewHijri),
                 ContractExpireDateNew = HRCommonFunctions.FormatDate(p.ContractExpireDateNew, p.ContractExpireDateNewHijri),
                 ContractExpireDateOld = HRCommonFunctions.FormatDate(p.ContractExpireDateOld, p.ContractExpireDateOldHijri),
-                ContractCodeOld = p.ContractCodeOldNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                ContractCodeOld = p.ContractCodeOldNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format(" {0}", p.ContractCodeOldNavigation.Arabic_Name) :
                 string.Format(" {0}", p.ContractCodeOldNavigation.Name)) : string.Empty,
-                ContractCodeNew = p.ContractCodeNewNavigation !=null ? (ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                ContractCodeNew = p.ContractCodeNewNavigation !=null ? (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format(" {0}", p.ContractCodeNewNavigation.Arabic_Name) :
                 string.Format(" {0}", p.ContractCodeNewNavigation.Name)) : string.Empty
             }).ToPagingResult(search.PagingRequest);
@@ -256,18 +257,18 @@ namespace BLL.HR.AppServices
                 Serial = p.Serial,
                 DocumentationDone = p.DocumentationDone,
                 RenewalDate = p.RenewalDate != null ? p.RenewalDate.Value.ToString("yyyy-MM-dd") : string.Empty,
-                EmployeeCode = ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                EmployeeCode = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format("{0}-{1}", p.EmployeeCode, p.EmployeeCodeNavigation.Arabic_Name) :
                 string.Format("{0}-{1}", p.EmployeeCodeNavigation.EmployeeCode, p.EmployeeCodeNavigation.Name),
                 ContractDateOld = HRCommonFunctions.FormatDate(p.ContractDateOld, p.ContractDateOldHijri),
                 ContractDateNew = HRCommonFunctions.FormatDate(p.ContractDateNew, p.ContractDateNewHijri),
                 ContractExpireDateNew = HRCommonFunctions.FormatDate(p.ContractExpireDateNew, p.ContractExpireDateNewHijri),
                 ContractExpireDateOld = HRCommonFunctions.FormatDate(p.ContractExpireDateOld, p.ContractExpireDateOldHijri),
-                ContractCodeNew = p.ContractCodeNewNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                ContractCodeNew = p.ContractCodeNewNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format(" {0}", p.ContractCodeNewNavigation.Arabic_Name) :
                 string.Format(" {0}", p.ContractCodeNewNavigation.Name)) : string.Empty,
 
-                ContractCodeOld = p.ContractCodeOldNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                ContractCodeOld = p.ContractCodeOldNavigation != null ? (ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format(" {0}", p.ContractCodeOldNavigation.Arabic_Name) :
                 string.Format(" {0}", p.ContractCodeOldNavigation.Name)) : string.Empty
             }).ToList();

@@ -10,6 +10,7 @@ using DAL.HR;
 using DAL.HR.Entities;
 using Models.HR;
 using Models.HR.Resource;
+using SharedKernel.Global;
 using SharedKernel.Global.Helper;
 using DALTATO.ExtensionMethods;
 using DALTATO.ExtensionMethods.Paging;
@@ -68,7 +69,7 @@ namespace BLL.HR.AppServices
             var isShowHijriDate = Convert.ToBoolean(_unitOfWork.ConfigParametersRepo.GetConfigParameterValueByKey(Convert.ToString(ConfigParametersKeys.WFShowHijriDate)));
             var lstData = lstSearch.Select(p => new EmployeeCriminalInvestigationGridDto()
             {
-                EmployeeName = ApplicationContext.AppConfiguration.CurrentLanguage == 1 ?
+                EmployeeName = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic ?
                 string.Format("{0}-{1}", p.EmployeeCode, p.EmployeeCodeNavigation.Arabic_Name) :
                 string.Format("{0}-{1}", p.EmployeeCodeNavigation.EmployeeCode, p.EmployeeCodeNavigation.Name),
                 EmployeeCode = p.EmployeeCode,                  
