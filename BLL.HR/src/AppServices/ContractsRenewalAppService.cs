@@ -249,7 +249,6 @@ namespace BLL.HR.AppServices
         {
             
             var lstSearch = _unitOfWork.ContractsRenewalRepository.GetAllQueryable().Where(x => x.EmployeeCode == employeeCode);
-            var isArabic = ApplicationContext.AppConfiguration.CurrentLanguage;
              
             var lstData = lstSearch.Select(p => new ContractsRenewalGridDto
             {

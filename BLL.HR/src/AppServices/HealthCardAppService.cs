@@ -41,7 +41,6 @@ namespace BLL.HR.AppServices
         }
         public PagingResult<HealthCardGridDto> GetAllSearch(HealthCardSearchDto search)
         {
-            var hrCommonFunctions = new HRCommonFunctions();
             // Every result is restricted to these employee codes, which depend on the searching
             // user id; the later filters only narrow this set.
             var employeeCodes = HRCommonFunctions.GetActiveEmployeeByUserPrivilege(search.SrchUserId, isGetSecondSponser: true);
