@@ -227,8 +227,8 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
 
     public double CalcMonthlyTax(double amount)
     {
-        var taxpProcess = new TaxCalculationProcess(amount);
-        return taxpProcess.CalcMonthlyTaxes() / 12;
+        var taxProcess = new TaxCalculationProcess(amount);
+        return taxProcess.CalcMonthlyTaxes() / 12;
     }
 
     public SocialInsuranceDto CalcMonthlyInsurance(byte insuranceCode, double insurableAmount)

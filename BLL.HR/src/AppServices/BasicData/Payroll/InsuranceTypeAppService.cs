@@ -109,9 +109,9 @@ public class InsuranceTypeAppService : IInsuranceTypeAppService
         if (!id.HasValue)
         {
 
-            var _checkUniqe = _unitOfWork.InsuranceTypeRepository.GetAll();
+            var insuranceTypes = _unitOfWork.InsuranceTypeRepository.GetAll();
 
-            if (_checkUniqe.Any(p => p.Serial == model.Serial))
+            if (insuranceTypes.Any(p => p.Serial == model.Serial))
                 throw new CustomException(string.Format(HRCommonRes.SerialEnteredUsedBeforeLabel, model.Serial));
 
             _unitOfWork.InsuranceTypeRepository.Add(data);
