@@ -122,9 +122,9 @@ namespace BLL.HR.AppServices
                 // the model sends no levels, the stored ones stay as they are.
                 if (dbModel.CityAllowanceLevelNavigation.Count() > 0)
                 {
-                    foreach (var city in dbModel.CityAllowanceLevelNavigation)
+                    foreach (var level in dbModel.CityAllowanceLevelNavigation)
                     {
-                        city.CityCode = dbModel.CityCode;
+                        level.CityCode = dbModel.CityCode;
                     }
                     _unitOfWork.CityAllowanceLevelRepository.RemoveRange(_unitOfWork.CityAllowanceLevelRepository.GetAll().Where(x => x.CityCode == id).ToList());
                     _unitOfWork.CityAllowanceLevelRepository.AddRange(dbModel.CityAllowanceLevelNavigation);

@@ -289,13 +289,13 @@ namespace BLL.HR.AppServices
             _unitOfWork.LogData = LogData;
             var contractsRenewal = _unitOfWork.ContractsRenewalRepository.GetAllQueryable().Where(x => contractsRenewalCodes.Contains(x.ContractsRenewalCode)).ToList();
             
-            foreach (var obj in contractsRenewal)
+            foreach (var renewal in contractsRenewal)
             {
-                obj.DocumentationDone = true;
-                obj.RenewalDate = ActionDate;
-                obj.Audit.ModificationDate = ActionDate;
-                obj.Audit.ModifiedBy = ActionBy;
-                _unitOfWork.ContractsRenewalRepository.Edit(obj.ContractsRenewalCode, obj);
+                renewal.DocumentationDone = true;
+                renewal.RenewalDate = ActionDate;
+                renewal.Audit.ModificationDate = ActionDate;
+                renewal.Audit.ModifiedBy = ActionBy;
+                _unitOfWork.ContractsRenewalRepository.Edit(renewal.ContractsRenewalCode, renewal);
             }
             return _unitOfWork.Commit();
         }

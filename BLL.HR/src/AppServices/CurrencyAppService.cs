@@ -120,14 +120,14 @@ namespace BLL.HR.AppServices
 
             // Non-numeric serials are skipped and an empty set counts as 0. For example, serials
             // "1", "7" and "A2" give 8, and a table with no numeric serials gives "1".
-            var allSerials = _unitOfWork.CurrencyRepository
+            var nextSerial = _unitOfWork.CurrencyRepository
                 .GetAll()
                 .Select(x => x.Serial)
                 .Where(s => int.TryParse(s, out _)) // Ensure it's numeric
                 .Select(s => int.Parse(s))
                 .DefaultIfEmpty(0)
                 .Max() + 1;
-            return allSerials.ToString();
+            return nextSerial.ToString();
         }
     }
 }

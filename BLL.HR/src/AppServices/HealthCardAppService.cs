@@ -145,10 +145,10 @@ namespace BLL.HR.AppServices
             // Allows one card per employee; when editing, the card being saved is left out.
             // Editing card 5 of employee 12 passes, while adding a second card for employee 12
             // throws.
-            var healthCards = _unitOfWork.HealthCardRepository.GetAllQueryable()
+            var exists = _unitOfWork.HealthCardRepository.GetAllQueryable()
                 .Any(x => x.EmployeeCode == model.EmployeeCode && (!id.HasValue || x.HealthCardCode != id.Value));
 
-            if (healthCards)
+            if (exists)
             {
                 throw new CustomException(HRCommonRes.HealthCardAlreadyExistsMsg);
             }

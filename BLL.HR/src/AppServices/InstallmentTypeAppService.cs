@@ -126,14 +126,14 @@ namespace BLL.HR.AppServices
 
             // Only serials that parse as int count, and an empty set counts as 0. Serials "2", "5"
             // and "X" yield "6", and no numeric serial yields "1".
-            var allSerials = _unitOfWork.InstallmentTypeRepository
+            var nextSerial = _unitOfWork.InstallmentTypeRepository
                 .GetAll()
                 .Select(x => x.Serial)
                 .Where(s => int.TryParse(s, out _)) // Ensure it's numeric
                 .Select(s => int.Parse(s))
                 .DefaultIfEmpty(0)
                 .Max() + 1;
-            return allSerials.ToString();
+            return nextSerial.ToString();
         }
 
         /// <summary>

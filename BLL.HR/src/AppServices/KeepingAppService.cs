@@ -147,12 +147,12 @@ namespace BLL.HR.AppServices
             // keyed 0 counts; for an edit the record itself is excluded. Editing record 7 passes
             // unless another record has the same employee, day and type. Only the date part is
             // compared, so different times on one day still clash.
-            var anyDaysDeducationdate = _unitOfWork.KeepingRepository
+            var sameDayKeepingExists = _unitOfWork.KeepingRepository
                 .GetAllQueryable().Where(p => p.EmployeeCode == entity.EmployeeCode &&
                 p.FromDate.Date == entity.FromDate.Date &&
                p.KeepingTypeCode == entity.KeepingTypeCode &&
                p.KeepingCode != id.GetValueOrDefault()).Any();
-            if (anyDaysDeducationdate)
+            if (sameDayKeepingExists)
             {
                 throw new CustomException(HRCommonRes.MsgEmployeeHaveKeepinginSameDateAndSameType);
 

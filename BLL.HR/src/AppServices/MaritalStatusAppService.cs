@@ -117,14 +117,14 @@ namespace BLL.HR.AppServices
         {
             // Non-numeric serials are ignored and DefaultIfEmpty makes an empty set count as 0.
             // Serials "1" and "4" give "5", and none at all gives "1".
-            var allSerials = _unitOfWork.MaritalStatusRepository
+            var nextSerial = _unitOfWork.MaritalStatusRepository
                 .GetAll()
                 .Select(x => x.Serial)
                 .Where(s => int.TryParse(s, out _)) // Ensure it's numeric
                 .Select(s => int.Parse(s))
                 .DefaultIfEmpty(0)
                 .Max() + 1;
-            return allSerials.ToString();
+            return nextSerial.ToString();
         }
     }
 }

@@ -120,14 +120,14 @@ namespace BLL.HR.AppServices
         {
             // Serials that fail int parsing are dropped, and an empty set counts as 0. "3", "9"
             // and "G1" produce "10", and no numeric serials produce "1".
-            var allSerials = _unitOfWork.PayrollGroupRepository
+            var nextSerial = _unitOfWork.PayrollGroupRepository
                 .GetAll()
                 .Select(x => x.Serial)
                 .Where(s => int.TryParse(s, out _)) // Ensure it's numeric
                 .Select(s => int.Parse(s))
                 .DefaultIfEmpty(0)
                 .Max() + 1;
-            return allSerials.ToString();
+            return nextSerial.ToString();
         }
 
         /// <summary>
