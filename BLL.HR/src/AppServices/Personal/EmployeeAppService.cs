@@ -42,7 +42,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
     {
         // The mapped copy supplies the paging request, while the repository search uses the
         // original model.
-        var searchresult = _mapper.Map<DAL.HR.Model.SearchEmployeeModel>(search);
+        var mappedSearch = _mapper.Map<DAL.HR.Model.SearchEmployeeModel>(search);
         var searchforSP = _unitOfWork.EmployeeRepo.GetEmployeeSearch(search);
         string root = string.Empty;
         var IsArabic = ApplicationContext.AppConfiguration.CurrentLanguage == Languages.Arabic;
@@ -72,7 +72,7 @@ public class EmployeeAppService(IUnitOfWork unitOfWork, IMapper mapper) : IEmplo
             NationalityName = IsArabic ? p.NationalityCodeNavigation != null ? p.NationalityCode + " - " + p.NationalityCodeNavigation.Arabic_Name : string.Empty : p.NationalityCodeNavigation != null ? p.NationalityCode + " - " + p.NationalityCodeNavigation.Name : string.Empty,
             MaritalName = IsArabic ? p.MaritalStatusCodeNavigation != null ? p.MaritalCode + " - " + p.MaritalStatusCodeNavigation.Arabic_Name : string.Empty : p.MaritalStatusCodeNavigation != null ? p.MaritalCode + " - " + p.MaritalStatusCodeNavigation.Name : string.Empty
         }).
-        ToPagingResult(searchresult.PagingRequest);
+        ToPagingResult(mappedSearch.PagingRequest);
         if (result.Count == 0)
         {
             search = new DAL.HR.Model.SearchEmployeeModel();

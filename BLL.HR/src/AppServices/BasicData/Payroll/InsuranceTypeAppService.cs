@@ -27,19 +27,19 @@ public class InsuranceTypeAppService : IInsuranceTypeAppService
 
     public IList<InsuranceTypeDto> GetAll()
     {
-        var _list = _unitOfWork.InsuranceTypeRepository
+        var list = _unitOfWork.InsuranceTypeRepository
             .GetAll();
-        return _mapper.Map<List<InsuranceTypeDto>>(_list);
+        return _mapper.Map<List<InsuranceTypeDto>>(list);
     }
 
 
     public PagingResult<InsuranceTypeGridDto> GetAllSearch(InsuranceTypeAPiSearchDto search)
     {
-        var result = _unitOfWork.InsuranceTypeRepository
+        var query = _unitOfWork.InsuranceTypeRepository
             .GetAllQueryable();
 
         if (search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch))
-            result = result.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch), p => p.Arabic_Name.Contains(search.SrchQuickSearch) ||
+            query = query.WhereIf(search.IsQuickSearch && !string.IsNullOrEmpty(search.SrchQuickSearch), p => p.Arabic_Name.Contains(search.SrchQuickSearch) ||
                                                                              p.Name.Contains(search.SrchQuickSearch) ||
                                                                              p.Area.Contains(search.SrchQuickSearch) ||
                                                                              p.Office.Contains(search.SrchQuickSearch) ||
@@ -47,13 +47,13 @@ public class InsuranceTypeAppService : IInsuranceTypeAppService
                                                                              p.Serial.Contains(search.SrchQuickSearch)
             );
         else
-            result = result.WhereIf(search.ShrMandatoryNationality.HasValue, p => p.MandatoryNationality == search.ShrMandatoryNationality)
+            query = query.WhereIf(search.ShrMandatoryNationality.HasValue, p => p.MandatoryNationality == search.ShrMandatoryNationality)
                 .WhereIf(search.ShrInsuranceLocal.HasValue, p => p.InsuranceLocal == search.ShrInsuranceLocal)
                 .WhereIf(search.ShrSCCalculateWay.HasValue, p => p.SCCalculateWay == search.ShrSCCalculateWay)
                   ;
 
-        var _result = result.ToPagingResult(search.PagingRequest);
-        return _mapper.Map<PagingResult<InsuranceTypeGridDto>>(_result);
+        var pages = query.ToPagingResult(search.PagingRequest);
+        return _mapper.Map<PagingResult<InsuranceTypeGridDto>>(pages);
     }
 
     public InsuranceTypeDto GetById(byte id)
